@@ -1,0 +1,9 @@
+namespace fenvozo
+{
+    public class HomeMenuItem
+    {
+        public MenuItemType Id { get; set; }
+
+        public string Title { get; set; }
+    }
+}
