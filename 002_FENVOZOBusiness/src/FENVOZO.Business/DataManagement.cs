@@ -335,15 +335,15 @@ namespace FENVOZO.Business
             CycleInformation m_data = new CycleInformation();
             CycleInformation.CycleGroup group = null;
 
-            group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Wash);
-            m_data.Groups.Add(group);
             group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Prewash);
             m_data.Groups.Add(group);
-            group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Machine);
+            group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Wash);
             m_data.Groups.Add(group);
             group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Spin);
             m_data.Groups.Add(group);
             group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Rinse);
+            m_data.Groups.Add(group);
+            group = new CycleInformation.CycleGroup(CycleInformation.CycleType.Unroll);
             m_data.Groups.Add(group);
 
             return m_data;
@@ -358,19 +358,19 @@ namespace FENVOZO.Business
         {
             CycleInformation dataInfo = new CycleInformation();
 
-            CycleInformation.CycleGroup group1 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Wash);
+            CycleInformation.CycleGroup group1 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Prewash);
             dataInfo.Groups.Add(group1);
 
-            CycleInformation.CycleGroup group2 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Prewash);
+            CycleInformation.CycleGroup group2 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Wash);
             dataInfo.Groups.Add(group2);
 
-            CycleInformation.CycleGroup group3 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Machine);
+            CycleInformation.CycleGroup group3 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Spin);
             dataInfo.Groups.Add(group3);
 
-            CycleInformation.CycleGroup group4 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Spin);
+            CycleInformation.CycleGroup group4 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Rinse);
             dataInfo.Groups.Add(group4);
 
-            CycleInformation.CycleGroup group5 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Rinse);
+            CycleInformation.CycleGroup group5 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Unroll);
             dataInfo.Groups.Add(group5);
 
             if (dataStepInfoBlock != null && dataStepInfoBlock.Length == 6302)
@@ -545,7 +545,7 @@ namespace FENVOZO.Business
 
                     //move pass program index
                     short m_skip = Convert.ToInt16(i + 2);
-                    for (short j = m_skip; j < i + 31; j += 2)
+                    for (short j = m_skip; j < i + 34; j += 2)
                     {
                         var m_cycleInfo = new
                         {
@@ -724,7 +724,7 @@ namespace FENVOZO.Business
             detail = new StepInformation.StepDetail(group);
             detail.Name = "Level";
             detail.UnitName = "[cm]";
-            detail.UnitType = StepInformation.UnitType.Level;
+            detail.UnitType = StepInformation.UnitType.Height;
             detail.SortIndex = ++m_sortIndexEach;
             group.Details.Add(detail);
 
@@ -738,14 +738,14 @@ namespace FENVOZO.Business
             detail = new StepInformation.StepDetail(group);
             detail.Name = "Time";
             detail.UnitName = "min:sec";
-            detail.UnitType = StepInformation.UnitType.TimeMinSec;
+            detail.UnitType = StepInformation.UnitType.Time;
             detail.SortIndex = ++m_sortIndexEach;
             group.Details.Add(detail);
 
             detail = new StepInformation.StepDetail(group);
             detail.Name = "Watchdog";
             detail.UnitName = "min:sec";
-            detail.UnitType = StepInformation.UnitType.TimeMinSec;
+            detail.UnitType = StepInformation.UnitType.Time;
             detail.SortIndex = ++m_sortIndexEach;
             group.Details.Add(detail);
 
@@ -759,7 +759,7 @@ namespace FENVOZO.Business
             detail = new StepInformation.StepDetail(group);
             detail.Name = "Cooldown level";
             detail.UnitName = "[cm]";
-            detail.UnitType = StepInformation.UnitType.Level;
+            detail.UnitType = StepInformation.UnitType.Height;
             detail.SortIndex = ++m_sortIndexEach;
             group.Details.Add(detail);
 
@@ -1367,7 +1367,7 @@ namespace FENVOZO.Business
         private string getStringFromBytes(byte[] data)
         {
             Encoding _ecoding = Encoding.GetEncoding("windows-874");
-            string value = _ecoding.GetString(data);
+            string value = _ecoding.GetString(data).TrimEnd('\0');
             return value;
         }
 
@@ -1398,7 +1398,7 @@ namespace FENVOZO.Business
                         cycleNoHasEndStep.ForEach(CYCLE_DET =>
                         {
                             List<StepInformation.StepDetail> step_details_group = CYCLE_DET.StepInformation.Groups.Single(T => T.StepGroupType == StepInformation.StepGroupType.EndOfStep).Details;
-                            IEnumerable<StepInformation.StepDetail> cycleStepHasEndStep = step_details_group.Where(STEP_DET => STEP_DET.Values.SingleOrDefault(V => V.Value != null) != null);
+                            IEnumerable<StepInformation.StepDetail> cycleStepHasEndStep = step_details_group.Where(STEP_DET => STEP_DET.Values.Any(V => V.Value != null));
 
                             if (cycleStepHasEndStep == null || cycleStepHasEndStep.Count() == 0)
                             {
