@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using FENVOZO.DataModel.ConfigInformation;
-using FENVOZO.DataModel.CycleInformation;
-using FENVOZO.DataModel.StepInformation;
+using static FENVOZO.DataModel.ConfigInformation;
+using static FENVOZO.DataModel.CycleInformation;
+using static FENVOZO.DataModel.StepInformation;
 using FENVOZO.DataModel;
-using FENVOZO.Business.Datalayer;
 
 namespace FENVOZO.UI
 {
@@ -93,7 +92,7 @@ namespace FENVOZO.UI
                 // if parent group type is STEP -> toggle raw data software or spin machine
                 if (StepDetailData != null)
                 {
-                    if (StepDetailData.GroupParent.StepGroupType == StepGroupType.STEP)
+                    if (StepDetailData.GroupParent.StepGroupType == StepGroupType.Outputs)
                     {
                         if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
                         {
@@ -115,7 +114,7 @@ namespace FENVOZO.UI
                         }
                     }
                     // else if parent group type is SEQUENCE -> fill cooldow, fill to temp, temperature
-                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.SEQUENCE)
+                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
                     {
                         DialogResult dlgResult = DialogResult.Cancel;
 
@@ -264,7 +263,7 @@ namespace FENVOZO.UI
                         }
                     }
                     // else if parent group type is END CONDITION -> level, temperature, time
-                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.ENDCONDITION)
+                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.EndOfStep)
                     {
                         // level
                         if (StepDetailData.SortIndex == 1)
@@ -384,7 +383,7 @@ namespace FENVOZO.UI
                         }
                     }
                     // else if parent group type is MOTOR -> motor mode, speed
-                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.MOTOR)
+                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.Motor)
                     {
                         // motor mode
                         if (StepDetailData.SortIndex == 1)
@@ -481,7 +480,7 @@ namespace FENVOZO.UI
                 }
                 
                 if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Style.BackColor == Constants.CellColor.ReadOnly ||
-                        groupType == StepGroupType.MATERIAL)
+                        groupType == StepGroupType.Others)
                 {
                     editCellToolStripMenuItem.Enabled = false;
                     clearCellToolStripMenuItem.Enabled = false;
@@ -492,7 +491,7 @@ namespace FENVOZO.UI
                     clearCellToolStripMenuItem.Enabled = false;
                 }
 
-                if (groupType == StepGroupType.STEP && ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex] is DataGridViewImageCell)
+                if (groupType == StepGroupType.Outputs && ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex] is DataGridViewImageCell)
                 {
                     editCellToolStripMenuItem.Enabled = false;
                 }
@@ -502,7 +501,7 @@ namespace FENVOZO.UI
                     pasteStepToolStripMenuItem.Enabled = false;
                 }
 
-                if (cycleDetailDataSource.GroupParent.CycleType == CycleType.PURGE)
+                if (cycleDetailDataSource.GroupParent.CycleType == CycleType.Unroll)
                 {
                     if (disabledSteps != null && 
                             disabledSteps.Contains(currentColumnIndex) &&
@@ -648,7 +647,7 @@ namespace FENVOZO.UI
                         dgvNewRow.Cells[0].Value = stepDetailProperty.Name;
                         dgvNewRow.Cells[0].Style.Padding = new Padding() { Left = 10 };
 
-                        if (stepDetailProperty.UnitType != UnitType.NONE)
+                        if (stepDetailProperty.UnitType != UnitType.Undefined)
                         {
                             dgvNewRow.Cells[dgvNewRow.Cells.Count - 1].Value = stepDetailProperty.UnitName;
                         }
@@ -662,15 +661,15 @@ namespace FENVOZO.UI
                             // bind value
                             if (m_value.Value != null)
                             {
-                                if (stepDetailProperty.GroupParent.StepGroupType == StepGroupType.STEP ||
-                                        stepDetailProperty.GroupParent.StepGroupType == StepGroupType.SEQUENCE)
+                                if (stepDetailProperty.GroupParent.StepGroupType == StepGroupType.Outputs ||
+                                        stepDetailProperty.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
                                 {
                                     DataGridViewImageCell dgvImageCell = new DataGridViewImageCell();
                                     dgvImageCell.Value = FENVOZO.UI.Properties.Resources.Light;
 
                                     dgvNewRow.Cells[m_value.StepIndex] = dgvImageCell;
                                 }
-                                else if (stepDetailProperty.GroupParent.StepGroupType == StepGroupType.MOTOR
+                                else if (stepDetailProperty.GroupParent.StepGroupType == StepGroupType.Motor
                                             && stepDetailProperty.SortIndex == 1) // special for motor mode
                                 {
                                     MotorMode motorMode = motorModesDataSource.SingleOrDefault(
@@ -811,7 +810,7 @@ namespace FENVOZO.UI
         public void setDisableStep(List<Int32> disabledSteps)
         {
             this.disabledSteps = disabledSteps;
-            if (cycleDetailDataSource.GroupParent.CycleType == CycleType.PURGE)
+            if (cycleDetailDataSource.GroupParent.CycleType == CycleType.Unroll)
             {
                 if (disabledSteps != null)
                 {
@@ -837,7 +836,7 @@ namespace FENVOZO.UI
 
         private void resetCellColor()
         {
-            if (cycleDetailDataSource.GroupParent.CycleType == CycleType.PURGE)
+            if (cycleDetailDataSource.GroupParent.CycleType == CycleType.Unroll)
             {
                 int maxStep = ((DataGridView)dgvStep).Columns.Count - 2;
                 if (maxStep > 6)
@@ -1055,7 +1054,7 @@ namespace FENVOZO.UI
             StepDetail StepDetailData = ((DataGridView)dgvStep).Rows[currentRowIndex].Tag as StepDetail;
 
             // bypass group rows and settings
-            if (StepDetailData == null || StepDetailData.GroupParent.StepGroupType == StepGroupType.MATERIAL)
+            if (StepDetailData == null || StepDetailData.GroupParent.StepGroupType == StepGroupType.Others)
             {
                 return;
             }
@@ -1063,7 +1062,7 @@ namespace FENVOZO.UI
             setDetailValue(currentColumnIndex, currentRowIndex, null);
 
             // reset fill to temp, etc
-            if (StepDetailData.GroupParent.StepGroupType == StepGroupType.SEQUENCE)
+            if (StepDetailData.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
             {
                 // cool down
                 if (StepDetailData.SortIndex == 1)
