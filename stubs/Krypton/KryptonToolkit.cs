@@ -2,6 +2,7 @@
 // Only the types and members that FENVOZO's forms call, each a thin subclass of the Windows Forms
 // control it dresses. Values that only style a control (palettes, styles, fonts, colours) are kept
 // and ignored; Text, Heading, Image, Value, Checked, Items, panels and clicks behave as Windows Forms'.
+// KryptonDataGridView also mends one difference of Mono's grid (see there).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -133,11 +134,29 @@ namespace ComponentFactory.Krypton.Toolkit
         public new PaletteBorderStyle BorderStyle { get; set; }
     }
 
+    /// <summary>
+    /// A data grid view. Mono's grid inserts a cell given by grid[column, row] = cell instead of
+    /// replacing the one there; this grid removes the cell it pushed aside, as Windows Forms replaces it.
+    /// </summary>
     public class KryptonDataGridView : DataGridView
     {
         public KryptonDataGridView() { StateCommon = new PaletteState(); }
         public PaletteMode PaletteMode { get; set; }
         public PaletteState StateCommon { get; private set; }
+
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        {
+            base.OnRowsAdded(e);
+            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
+            {
+                DataGridViewRow row = Rows[i];
+                row.Cells.CollectionChanged += (sender, change) =>
+                {
+                    if (change.Action == CollectionChangeAction.Add && row.Cells.Count > ColumnCount)
+                        row.Cells.RemoveAt(row.Cells.IndexOf((DataGridViewCell)change.Element) + 1);
+                };
+            }
+        }
     }
 
     /// <summary>A split container whose two panels are Krypton panels.</summary>

@@ -84,7 +84,7 @@ namespace FENVOZO.Desktop.Tests
             config.CalibrateLoadCell = -5;
             config.LoadCellMax = 700;
             config.Language = 1;
-            config.Temperature = 80;
+            config.Temperature = 102;
             config.TempRegulation = 5;
             config.MachineEnable = false;
             config.MotorModes[1].Forward = 10;

@@ -1025,7 +1025,7 @@ namespace FENVOZO.UI
             CycleGroup group = cycleDetail.GroupParent;
             group.Details.Remove(cycleDetail);
 
-            trvCycle.Nodes.Remove(trvCycle.SelectedNode);
+            trvCycle.SelectedNode.Remove();
             trvCycle_NodeMouseClick(null, new TreeNodeMouseClickEventArgs(trvCycle.SelectedNode, MouseButtons.Left, 1, 0, 0));
         }
 

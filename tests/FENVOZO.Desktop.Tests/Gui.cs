@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using FENVOZO.UI;
+
+namespace FENVOZO.Desktop.Tests
+{
+    /// <summary>
+    /// Runs the tests' Windows Forms work on one UI thread, answers dialogs as a user would once they show, and closes the message boxes the program shows, keeping their texts.
+    /// </summary>
+    public static class Gui
+    {
+        private static Form host;
+        private static readonly Dictionary<Form, Queue<Action>> answers = new Dictionary<Form, Queue<Action>>();
+
+        /// <summary>Texts of the message boxes shown since the last Clear.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        static Gui()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Form window = null;
+            Thread thread = new Thread(() =>
+            {
+                window = new Form();
+                IntPtr handle = window.Handle;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
+                timer.Tick += (sender, e) => closeMessageBoxes();
+                timer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            host = window;
+        }
+
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            host.Invoke(new Action(() =>
+            {
+                try { action(); }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>A shown window holding a UCMain with a new document, or the given file.</summary>
+        public static UCMain Editor(string fullFilename = null)
+        {
+            UCMain editor = new UCMain() { Dock = DockStyle.Fill };
+            Form window = new Form() { Width = 1200, Height = 800 };
+            window.Controls.Add(editor);
+            window.Show();
+            if (fullFilename == null)
+                editor.newDocument();
+            else
+                editor.loadData(fullFilename);
+            return editor;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Raise a control's event through its protected On... method.</summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            Type type = control.GetType();
+            while (type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null) == null)
+                type = type.BaseType;
+            type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>When the dialog next shows, set its values, then press OK or Cancel.</summary>
+        public static void Answer<T>(T dialog, Action<T> set, bool ok = true) where T : Form
+        {
+            if (!answers.ContainsKey(dialog))
+            {
+                answers[dialog] = new Queue<Action>();
+                // Mono raises Shown at a form's first showing only: answer each time the dialog becomes visible
+                dialog.VisibleChanged += (sender, e) => { if (dialog.Visible) dialog.BeginInvoke(answers[dialog].Dequeue()); };
+            }
+            answers[dialog].Enqueue(() =>
+            {
+                set(dialog);
+                ((Button)dialog.Controls.Find(ok ? "btnOK" : "btnCancel", true).Single()).PerformClick();
+            });
+        }
+
+        private static void closeMessageBoxes()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(T => T.GetType().Name == "MessageBoxForm").ToList())
+            {
+                Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                form.Close();
+            }
+        }
+    }
+}
