@@ -6,16 +6,24 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using FENVOZO.UI;
+using Xunit;
+
+// every test of a window runs on the one UI thread: none may run beside another
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FENVOZO.Desktop.Tests
 {
     /// <summary>
-    /// Runs the tests' Windows Forms work on one UI thread, answers dialogs as a user would once they show, and closes the message boxes the program shows, keeping their texts.
+    /// Runs the tests' Windows Forms work on one UI thread, answers dialogs as a user would once they
+    /// show, types file names into file dialogs and closes the message boxes, keeping their texts.
     /// </summary>
     public static class Gui
     {
         private static Form host;
         private static readonly Dictionary<Form, Queue<Action>> answers = new Dictionary<Form, Queue<Action>>();
+
+        /// <summary>File names to type into the next file dialogs, each followed by Open or Save.</summary>
+        public static readonly Queue<string> FileNames = new Queue<string>();
 
         /// <summary>Texts of the message boxes shown since the last Clear.</summary>
         public static readonly List<string> Messages = new List<string>();
@@ -29,7 +37,7 @@ namespace FENVOZO.Desktop.Tests
                 window = new Form();
                 IntPtr handle = window.Handle;
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
-                timer.Tick += (sender, e) => closeMessageBoxes();
+                timer.Tick += (sender, e) => answerWindows();
                 timer.Start();
                 ready.Set();
                 Application.Run();
@@ -97,8 +105,13 @@ namespace FENVOZO.Desktop.Tests
             });
         }
 
-        private static void closeMessageBoxes()
+        private static void answerWindows()
         {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(T => T.GetType().Name == "DialogForm" && FileNames.Count > 0).ToList())
+            {
+                form.Controls.OfType<ComboBox>().Last(T => T.GetType() == typeof(ComboBox)).Text = FileNames.Dequeue();
+                form.Controls.OfType<Button>().Single(T => T.Text == "Open" || T.Text == "Save").PerformClick();
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(T => T.GetType().Name == "MessageBoxForm").ToList())
             {
                 Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
