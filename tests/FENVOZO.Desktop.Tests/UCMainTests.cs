@@ -334,6 +334,13 @@ namespace FENVOZO.Desktop.Tests
             {
                 UCMain editor = Gui.Editor(file);
                 Assert.Equal(new[] { "Program 1 - โปรแกรมซัก", "Program 2 [Quick Run 3] - Quick" }, texts(Gui.Field<TreeView>(editor, "trvProgram").Nodes));
+                TreeView cycles = Gui.Field<TreeView>(editor, "trvCycle");
+                click(cycles, cycles.Nodes[0].Nodes[0], MouseButtons.Left);
+                DataGridView grid = stepGrid(editor).DataGridView;
+                Assert.Equal(5, grid.ColumnCount);
+                Assert.True(grid.Rows.Cast<DataGridViewRow>().All(T => T.Cells.Count == 5));
+                Assert.IsType<DataGridViewImageCell>(grid[1, 1]);
+                Assert.Equal(new object[] { (short)50, "Mode 3", "[cm]" }, new[] { grid[1, 26].Value, grid[1, 34].Value, grid[4, 26].Value });
                 File.Delete(file);
                 Assert.True(editor.saveData(false));
                 Assert.Equal(saved, File.ReadAllBytes(file));

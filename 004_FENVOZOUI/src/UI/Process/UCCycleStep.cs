@@ -667,7 +667,8 @@ namespace FENVOZO.UI
                                     DataGridViewImageCell dgvImageCell = new DataGridViewImageCell();
                                     dgvImageCell.Value = FENVOZO.UI.Properties.Resources.Light;
 
-                                    dgvNewRow.Cells[m_value.StepIndex] = dgvImageCell;
+                                    dgvNewRow.Cells.RemoveAt(m_value.StepIndex);
+                                    dgvNewRow.Cells.Insert(m_value.StepIndex, dgvImageCell);
                                 }
                                 else if (stepDetailProperty.GroupParent.StepGroupType == StepGroupType.Motor
                                             && stepDetailProperty.SortIndex == 1) // special for motor mode
