@@ -1,5 +1,4 @@
 using System;
-using fenvozo.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

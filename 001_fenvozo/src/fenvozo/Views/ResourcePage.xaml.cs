@@ -64,7 +64,7 @@ namespace fenvozo
 
             if(format.Contains("RAW ") || format.Trim() == "SCORM")
             {
-                format = "InfinitiMediaPlayer|" + format; 
+                format = "DrarodoriMediaPlayer|" + format; 
             }
             else
             {
