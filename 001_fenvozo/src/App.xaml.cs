@@ -52,6 +52,8 @@ namespace fenvozo
             _authToken = FENVOZOStorage.GetAuthenticationToken();
             bool.TryParse(FENVOZOStorage.GetAnnouncement(), out _annoucement);
             _loggedIn = !string.IsNullOrEmpty(_authToken);
+
+            MainPage = new MainPage();
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace ClassroomApi
                 ["isResource"] = note.isResource, ["hasIncorrectSummaryResults"] = note.progress.Any(T => T.incorrect != null),
                 ["contents"] = new JsonArray(course.contents.Select(T =>
                 {
-                    Progress progress = note.progress.FirstOrDefault(P => P.contentId == T.contentId) ?? new Progress() { status = "" };
+                    Progress progress = note.progress.FirstOrDefault(P => P.contentId == T.contentId) ?? new Progress() { status = "Not Attempted" };
                     return (JsonNode)new JsonObject
                     {
                         ["contentDisplayName"] = T.contentDisplayName, ["duration"] = T.duration, ["hasResource"] = note.isResource, ["contentId"] = T.contentId, ["format"] = T.type,

@@ -25,7 +25,13 @@ namespace Xamarin.Forms
         internal void ApplyBindings()
         {
             foreach (var binding in Bindings)
-                GetType().GetProperty(binding.Key).SetValue(this, binding.Value.Evaluate(BindingContext));
+            {
+                System.Reflection.PropertyInfo property = GetType().GetProperty(binding.Key);
+                object value = binding.Value.Evaluate(BindingContext);
+                if (value != null && property.PropertyType == typeof(string)) value = value.ToString();
+                else if (value is string text && property.PropertyType == typeof(bool)) value = bool.Parse(text);
+                property.SetValue(this, value);
+            }
             if (this is Element element)
                 foreach (Element child in element.LogicalChildren)
                     child.ApplyBindings();
@@ -400,7 +406,14 @@ namespace Xamarin.Forms
             }
         }
 
-        public bool IsPresented { get; set; }
+        private bool isPresented;
+
+        /// <summary>Whether the menu shows; shown, it appears.</summary>
+        public bool IsPresented
+        {
+            get { return isPresented; }
+            set { isPresented = value; if (value) master?.SendAppearing(); }
+        }
     }
 
     public class Application : Element

@@ -26,7 +26,7 @@ namespace Xamarin.Forms.Xaml
                     XElement root = XDocument.Load(stream).Root;
                     if ((string)root.Attribute(x + "Class") == callingType.FullName)
                     {
-                        fill(view, root, (Element)(object)view);
+                        fill(view, root, (Element)(object)view, (Element)(object)view);
                         return view;
                     }
                 }
@@ -34,12 +34,20 @@ namespace Xamarin.Forms.Xaml
             throw new InvalidOperationException("No XAML for " + callingType.FullName);
         }
 
-        private static object create(XElement element, Element root)
+        /// <summary>An element of the XAML: its handlers are the root's methods, its x:Name goes to the scope.</summary>
+        private static object create(XElement element, Element root, Element scope)
         {
             if (element.Name.LocalName == "DataTemplate")
             {
                 XElement content = element.Elements().Single();
-                return new DataTemplate(() => create(content, root));
+                return new DataTemplate(() =>
+                {
+                    Element itemScope = new Element();
+                    Element item = (Element)create(content, root, itemScope);
+                    foreach (var name in itemScope.Names)
+                        item.Names[name.Key] = name.Value;
+                    return item;
+                });
             }
             Type type = typeof(Element).Assembly.GetType("Xamarin.Forms." + element.Name.LocalName);
             if (type == null)
@@ -47,11 +55,11 @@ namespace Xamarin.Forms.Xaml
             object value = Activator.CreateInstance(type);
             if (value is Color color)
                 color.Value = element.Value.Trim();
-            fill(value, element, root);
+            fill(value, element, root, scope);
             return value;
         }
 
-        private static void fill(object target, XElement element, Element root)
+        private static void fill(object target, XElement element, Element root, Element scope)
         {
             foreach (XAttribute attribute in element.Attributes())
             {
@@ -59,7 +67,7 @@ namespace Xamarin.Forms.Xaml
                 if (attribute.IsNamespaceDeclaration || attribute.Name.Namespace != XNamespace.None || name.Contains('.'))
                 {
                     if (attribute.Name == x + "Name")
-                        root.Names[attribute.Value] = target;
+                        scope.Names[attribute.Value] = target;
                     continue;
                 }
                 EventInfo handler = target.GetType().GetEvent(name);
@@ -83,15 +91,12 @@ namespace Xamarin.Forms.Xaml
                     if (property == null)
                         continue;
                     foreach (XElement value in child.Elements())
-                        setContent(target, property, create(value, root));
+                        setContent(target, property, create(value, root, scope));
                 }
                 else if (target is ResourceDictionary resources)
-                    resources[(string)child.Attribute(x + "Key")] = create(child, root);
-                else if (target is Application application)
-                    foreach (XElement resource in child.Elements())
-                        application.Resources[(string)resource.Attribute(x + "Key")] = create(resource, root);
+                    resources[(string)child.Attribute(x + "Key")] = create(child, root, scope);
                 else
-                    setContent(target, target.GetType().GetProperty(target is Layout ? "Children" : "Content"), create(child, root));
+                    setContent(target, target.GetType().GetProperty(target is Layout ? "Children" : "Content"), create(child, root, scope));
             }
         }
 

@@ -59,7 +59,8 @@ namespace fenvozo.Mobile.Tests
             Assert.Equal("K-101|RAW PDF", manual.contentIdPlusFormat);
             Assert.True(manual.isCompleteView);
             Assert.True(assigned[1].contents[3].hasIncorrectSummaryResults);
-            Assert.True(assigned[1].contents[1].isCompleteView);
+            Assert.True(assigned[1].contents[1].isComplete);
+            Assert.False(assigned[1].contents[1].isCompleteView);
 
             Assert.Equal(new[] { "W-3" }, itemManager.GetWorkNoteItemTasksAsync(1, false).Result.Select(T => T.workNoteId).ToArray());
             var resources = itemManager.GetWorkNoteItemTasksAsync(1, true).Result;

@@ -25,6 +25,8 @@ namespace fenvozo
 
         public Task<CompanyItem> GetCompanyItemTaskAsync(string id, string action) { return restService.RefreshCompanyItemDataAsync(id, action); }
 
+        public Task<string> GetCompanyAnnouncementTaskAsync() { return restService.RefreshCompanyAnnouncementDataAsync(); }
+
         public Task<List<WorkNoteItem>> GetWorkNoteItemTasksAsync(int assignmentStatus, bool requireResource) { return restService.RefreshWorkNoteItemDataAsync(assignmentStatus, requireResource); }
 
         public Task<ContentClassroomItem> GetContentClassroomItemTasksAsync(string courseID, string workNoteID) { return restService.RefreshContentClassroomItemDataAsync(courseID, workNoteID); }
