@@ -131,14 +131,14 @@ namespace ClassroomApi
         private static async Task<IResult> registerUser(HttpContext context, string code)
         {
             Company company = data.companies.SingleOrDefault(T => T.code.Equals(code ?? "", StringComparison.OrdinalIgnoreCase));
-            if (company == null) return Results.BadRequest("Registration code not found.");
+            if (company == null) return Results.Text("Registration code not found.", statusCode: 400);
             JsonNode body = JsonNode.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync());
             string userName = (string)body["UserName"];
-            if (string.IsNullOrEmpty(userName) || string.IsNullOrEmpty((string)body["Password"])) return Results.BadRequest("User name and password are required.");
+            if (string.IsNullOrEmpty(userName) || string.IsNullOrEmpty((string)body["Password"])) return Results.Text("User name and password are required.", statusCode: 400);
             lock (data.users)
             {
                 if (data.users.Any(T => T.userName.Equals(userName, StringComparison.OrdinalIgnoreCase)))
-                    return Results.Conflict("User name " + userName + " is already taken.");
+                    return Results.Text("User name " + userName + " is already taken.", statusCode: 409);
                 data.users.Add(new User() { userName = userName, password = (string)body["Password"], email = (string)body["EmailValue"], company = company.code,
                                             displayName = (string)body["DisplayName"] ?? (string)body["FirstName"] + " " + (string)body["LastName"] });
             }

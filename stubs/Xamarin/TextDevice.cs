@@ -75,14 +75,15 @@ namespace Xamarin.Forms
             return "Unknown command: " + words[0];
         }
 
-        /// <summary>The element of that x:Name, or else the first visible one of that text.</summary>
+        /// <summary>The visible element of that x:Name, or else the first visible one of that text.</summary>
         private static T find<T>(Element scope, string name) where T : Element
         {
+            List<T> shown = all(scope).OfType<T>().ToList();
             T named = scope.FindByName<T>(name);
-            if (named != null) return named;
-            T shown = all(scope).OfType<T>().FirstOrDefault(T => text(T) == name);
-            if (shown == null) throw new ArgumentException("No " + typeof(T).Name + " " + name + " on this page");
-            return shown;
+            if (named != null && shown.Contains(named)) return named;
+            named = shown.FirstOrDefault(T => text(T) == name);
+            if (named == null) throw new ArgumentException("No " + typeof(T).Name + " " + name + " on this page");
+            return named;
         }
 
         private static IEnumerable<Element> all(Element element)

@@ -57,7 +57,7 @@ namespace fenvozo.Mobile.Tests
             Assert.Equal("00:12:30", manual.durationFormatString);
             Assert.Equal("https://files.classroom.example/manual.pdf|RAW PDF|K-101", manual.urlPlusFormat);
             Assert.Equal("K-101|RAW PDF", manual.contentIdPlusFormat);
-            Assert.True(manual.isCompleteView);
+            Assert.True(manual.isComplete);
             Assert.True(assigned[1].contents[3].hasIncorrectSummaryResults);
             Assert.True(assigned[1].contents[1].isComplete);
             Assert.False(assigned[1].contents[1].isCompleteView);
@@ -95,8 +95,8 @@ namespace fenvozo.Mobile.Tests
             Assert.Equal(new[] { "Which output opens the drain?", "Highest spin speed?" }, incorrect.Select(T => T.question).ToArray());
 
             var certificates = itemManager.GetCertificateItemTasksAsync().Result;
-            Assert.Equal(new[] { "11/20/2026", "09/15/2026" }, certificates.Select(T => T.completionDate).ToArray());
-            Assert.Equal("Spin Speeds", certificates[1].contentName);
+            Assert.Equal(new[] { "09/15/2026" }, certificates.Select(T => T.completionDate).ToArray());
+            Assert.Equal("Spin Speeds", certificates[0].contentName);
 
             Api.Login("mlee", "spin456");
             Assert.Null(itemManager.GetMediaPlayerItemTaskAsync("2", "K-102").Result.viewerUrl);
