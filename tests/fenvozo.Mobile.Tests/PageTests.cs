@@ -127,6 +127,10 @@ namespace fenvozo.Mobile.Tests
             Assert.Contains("Registration Code: ACME01", phone.Screen);
             Assert.Contains("Version: ", phone.Screen);
 
+            phone.Do("menu Classroom");
+            Assert.IsType<ClassroomListPage>(phone.Page);
+            Assert.Contains("Classroom - Assigned - jsmith", phone.Screen);
+
             phone.Do("menu Logout");
             Assert.IsType<LoginPage>(phone.Page);
             Assert.Null(App.FENVOZOStorage.GetAuthenticationToken());
