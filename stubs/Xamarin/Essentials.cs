@@ -12,8 +12,6 @@ namespace Xamarin.Essentials
     {
         private readonly string name;
         public DevicePlatform(string name) { this.name = name; }
-        public static DevicePlatform Android { get { return new DevicePlatform("Android"); } }
-        public static DevicePlatform iOS { get { return new DevicePlatform("iOS"); } }
         public override string ToString() { return name; }
     }
 
@@ -45,7 +43,7 @@ namespace Xamarin.Essentials
         public static string CurrentBuild { get { return version.Build.ToString(); } }
     }
 
-    public enum BrowserLaunchMode { SystemPreferred, External }
+    public enum BrowserLaunchMode { SystemPreferred }
     public enum BrowserTitleMode { Default, Show, Hide }
 
     public class BrowserLaunchOptions

@@ -113,7 +113,6 @@ namespace Xamarin.Forms
     {
         public string Uri { get; set; }
         public static implicit operator ImageSource(string uri) { return uri == null ? null : new ImageSource() { Uri = uri }; }
-        public override string ToString() { return Uri; }
     }
 
     public class Image : View { public ImageSource Source { get; set; } }
@@ -271,7 +270,6 @@ namespace Xamarin.Forms
     {
         private INavigation navigation;
         public string Title { get; set; }
-        public bool IsBusy { get; set; }
 
         /// <summary>Navigation of the navigation page that holds this page, or of the application.</summary>
         public INavigation Navigation
@@ -286,7 +284,6 @@ namespace Xamarin.Forms
 
         internal void SendAppearing() { OnAppearing(); }
         internal void SendDisappearing() { OnDisappearing(); }
-        public bool SendBackButtonPressed() { return OnBackButtonPressed(); }
 
         public Task DisplayAlert(string title, string message, string cancel)
         {
@@ -311,7 +308,6 @@ namespace Xamarin.Forms
     public interface INavigation
     {
         IReadOnlyList<Page> NavigationStack { get; }
-        IReadOnlyList<Page> ModalStack { get; }
         Task PushAsync(Page page);
         Task<Page> PopAsync();
         Task PushModalAsync(Page page);
@@ -328,7 +324,6 @@ namespace Xamarin.Forms
         public Navigator(Element owner, List<Page> modal) { this.owner = owner; this.modal = modal; }
 
         public IReadOnlyList<Page> NavigationStack { get { return stack; } }
-        public IReadOnlyList<Page> ModalStack { get { return modal; } }
 
         public Task PushAsync(Page page)
         {
@@ -381,7 +376,6 @@ namespace Xamarin.Forms
         }
 
         public Page CurrentPage { get { return Navigation.NavigationStack.Last(); } }
-        public Page RootPage { get { return Navigation.NavigationStack.First(); } }
     }
 
     public class MasterDetailPage : Page
@@ -473,8 +467,6 @@ namespace Xamarin.Forms
             }
         }
 
-        protected virtual void OnStart() { }
-        public void SendStart() { OnStart(); }
     }
 
     /// <summary>The application's Properties, kept in a JSON file (FENVOZO_PROPERTIES, else beside the app).</summary>
@@ -514,9 +506,6 @@ namespace Xamarin.Forms
     /// <summary>The device's main thread: a queue that the host runs until the app's work is done.</summary>
     public static class Device
     {
-        public const string iOS = "iOS";
-        public const string Android = "Android";
-
         private static readonly MainLoop loop = new MainLoop();
 
         public static void BeginInvokeOnMainThread(Action action) { loop.Post(T => action(), null); }
