@@ -102,6 +102,9 @@ namespace FENVOZO.Desktop.Tests
                 Assert.Equal(new[] { "This number is already used." }, Gui.Messages);
                 Assert.Equal("Prewash 5 (1 steps)", second.Text);
 
+                click(cycles, second, MouseButtons.Left);
+                Gui.Answer(Constants.FormParameter.FormLevelParameter, T => T.Level = 35);
+                doubleClick(stepGrid(editor), 1, 26);
                 click(cycles, second);
                 menu(editor, "copyCycleToolStripMenuItem");
                 click(cycles, cycles.Nodes[3]);
@@ -111,10 +114,32 @@ namespace FENVOZO.Desktop.Tests
                 Assert.Equal(CycleInformation.CycleType.Rinse, pasted.GroupParent.CycleType);
                 Assert.NotSame(((CycleDetail)second.Tag).StepInformation, pasted.StepInformation);
 
+                // the pasted cycle's end of step is checked against its own values, not the copied-from cycle's
+                UCCycleStep pastedStep = stepGrid(editor);
+                cellMenu(pastedStep, 1, 26, "clearCellToolStripMenuItem");
+                Gui.Messages.Clear();
+                Gui.Answer(Constants.FormParameter.FormTimeParameter, T => T.Time = "1:00");
+                doubleClick(pastedStep, 1, 28);
+                Assert.Empty(Gui.Messages);
+                Assert.Equal("1:00", value(pasted, StepInformation.StepGroupType.EndOfStep, 2, 1));
+                Assert.Equal(35, value((CycleDetail)second.Tag, StepInformation.StepGroupType.EndOfStep, 0, 1));
+
+                // a deleted cycle leaves the programs and the validation; the document saves and opens again
+                TreeView programs = Gui.Field<TreeView>(editor, "trvProgram");
+                key(programs, Keys.Insert);
+                drag(editor, first, programs.Nodes[0]);
+                drag(editor, second, programs.Nodes[0]);
                 click(cycles, first);
                 menu(editor, "deleteCycleToolStripMenuItem");
                 Assert.Equal(new[] { "Prewash 5 (1 steps)" }, texts(cycles.Nodes[0].Nodes));
                 Assert.Equal(new[] { 5 }, ((DataInformation)editor.Tag).CycleInformation.Groups[0].Details.Select(T => T.CycleIndex).ToArray());
+                Assert.Equal(new[] { "Prewash 5" }, texts(programs.Nodes[0].Nodes));
+                Assert.Equal(new[] { "Prewash 5" }, ((ProgramInformation)programs.Nodes[0].Tag).CycleDetails.Select(T => T.Name).ToArray());
+
+                string file = Documents.TempFile();
+                Gui.FileNames.Enqueue(file);
+                Assert.True(editor.saveData(false), Gui.Field<TextBox>(editor, "txtLog").Text);
+                Assert.Equal(new[] { "Prewash 5" }, texts(Gui.Field<TreeView>(Gui.Editor(file), "trvProgram").Nodes[0].Nodes));
             });
         }
 

@@ -58,6 +58,7 @@ namespace FENVOZO.DataModel
                 StepInformation.StepGroup n = this.MemberwiseClone() as StepInformation.StepGroup;
                 List<StepDetail> m_details = new List<StepDetail>();
                 this.Details.ForEach((T) => m_details.Add(T.cloneObject()));
+                m_details.ForEach((T) => T.GroupParent = n);
                 n.Details = m_details;
                 return n;
             }
@@ -75,7 +76,7 @@ namespace FENVOZO.DataModel
                 this.Values = new List<StepDetailValue>();
                 this.GroupParent = groupParent;
             }
-            public StepGroup GroupParent { get; private set; }
+            public StepGroup GroupParent { get; internal set; }
             public string Name { get; set; }
             public int SortIndex { get; set; }
             public string UnitName { get; set; }

@@ -1024,6 +1024,13 @@ namespace FENVOZO.UI
             CycleDetail cycleDetail = trvCycle.SelectedNode.Tag as CycleDetail;
             CycleGroup group = cycleDetail.GroupParent;
             group.Details.Remove(cycleDetail);
+            dicCycleDetails.Remove(trvCycle.SelectedNode);
+
+            foreach (TreeNode node in trvProgram.Nodes)
+            {
+                (node.Tag as ProgramInformation).CycleDetails.RemoveAll(T => T == cycleDetail);
+                node.Nodes.Cast<TreeNode>().Where(T => T.Tag == cycleDetail).ToList().ForEach(T => T.Remove());
+            }
 
             trvCycle.SelectedNode.Remove();
             trvCycle_NodeMouseClick(null, new TreeNodeMouseClickEventArgs(trvCycle.SelectedNode, MouseButtons.Left, 1, 0, 0));
