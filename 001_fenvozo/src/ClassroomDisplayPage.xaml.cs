@@ -258,6 +258,10 @@ namespace fenvozo
                 {
                     bool retVimeo = await iOSYouTubeVimeoViewer(MediaPlayerItem, "VIMEO");
                 }
+                else if (FormatType.Trim() == "SCORM")
+                {
+                    bool retSCORM = await iOSSCORMViewer(MediaPlayerItem.viewerUrl);
+                }
             }
 
             if (ContentType.Contains("iSpring"))

@@ -35,7 +35,8 @@ namespace fenvozo
                     page = new AboutPage();
                     break;
                 case MenuItemType.Logout:
-                    page = new LoginPage(new object());
+                    App._loggedIn = false;
+                    page = new ClassroomListPage();
                     break;
             }
 

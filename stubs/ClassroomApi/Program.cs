@@ -3,6 +3,7 @@
 // answers each from the request and the data set beside it (data.json): a login checks the password
 // and issues a token, every other call finds the user by that token and answers from that user's data.
 using System.Collections.Concurrent;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -172,6 +173,6 @@ namespace ClassroomApi
 
         private static Company companyOf(User user) { return data.companies.Single(T => T.code == user.company); }
 
-        private static IResult json(JsonNode node) { return Results.Text(node.ToJsonString(), "application/json"); }
+        private static IResult json(JsonNode node) { return Results.Text(node.ToJsonString(new JsonSerializerOptions() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }), "application/json"); }
     }
 }

@@ -106,7 +106,7 @@ namespace fenvozo.Mobile.Tests
             Phone phone = Phone.LoggedIn().Do("menu");
             Assert.Contains("menu: Classroom | Certificates | Resources | Announcements | About | Logout", phone.Screen);
             phone.Do("menu Announcements");
-            Assert.Contains("Safety week starts Monday: wear gloves at the chemical pumps.", phone.Screen);
+            Assert.Contains("Safety week starts Monday: wear gloves at the chemical pumps. Don't use lift B today, café closed.", phone.Screen);
 
             phone.Do("menu Certificates");
             Assert.Contains("Certificates - jsmith", phone.Screen);
@@ -134,6 +134,11 @@ namespace fenvozo.Mobile.Tests
             phone.Do("menu Logout");
             Assert.IsType<LoginPage>(phone.Page);
             Assert.Null(App.FENVOZOStorage.GetAuthenticationToken());
+            Assert.False(App._loggedIn);
+            phone.Do("type txtUsername jsmith", "type txtPassword wash123", "tap btnLogin");
+            Assert.IsType<ClassroomListPage>(phone.Page);
+            Assert.Contains("Classroom - Assigned - jsmith", phone.Screen);
+            Assert.Contains("Chemical Dosing", phone.Screen);
 
             Phone other = new Phone().Do("tap btnRegCode", "type txtRegistrationCode IWF000", "tap btnRegister",
                                          "type txtUsername mlee", "type txtPassword spin456", "tap btnLogin", "menu");
@@ -143,14 +148,14 @@ namespace fenvozo.Mobile.Tests
         }
         /// <summary>
         /// Per content of a classroom list entry (list item, content item): what Android and iOS show,
-        /// or the address the Launch button opens. iOS shows no viewer for SCORM content.
+        /// or the address the Launch button opens.
         /// </summary>
         private static readonly string[][] classroomContents =
         {
             new[] { "2", "1", "[web wvAndroid] HTML", "launch /viewer?authenticationToken=" },
             new[] { "2", "2", "[web wvAndroid] HTML", "launch WorkNoteContentItemId=K-102" },
             new[] { "2", "3", "[web wvAndroid] https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf", "[web wviOS] https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf" },
-            new[] { "2", "4", "[web wvAndroid] https://files.classroom.example/scorm/index.html", null },
+            new[] { "2", "4", "[web wvAndroid] https://files.classroom.example/scorm/index.html", "[web wviOS] https://files.classroom.example/scorm/index.html" },
             new[] { "1", "1", "launch WorkNoteContentItemId=K-201", "launch WorkNoteContentItemId=K-201" },
             new[] { "1", "2", "launch https://files.classroom.example/slides", "launch https://files.classroom.example/slides" },
             new[] { "1", "3", "launch https://files.classroom.example/dosing.pdf", "launch https://files.classroom.example/dosing.pdf" },
@@ -170,9 +175,7 @@ namespace fenvozo.Mobile.Tests
                     {
                         phone.Do("tap " + content[0] + " View", "tap " + content[1] + " btnViewContent");
                         Assert.IsType<ClassroomDisplayPage>(phone.Page);
-                        string expected = content[column] ?? "";
-                        if (expected == "")
-                            Assert.DoesNotContain("[web", phone.Screen);
+                        string expected = content[column];
                         if (expected.StartsWith("launch "))
                         {
                             phone.Do("tap btnContent" + platform);
@@ -188,13 +191,12 @@ namespace fenvozo.Mobile.Tests
                     Assert.Contains("https://classroom.vendor.example/acme/quiz/K-101", phone.Screen);
 
                     phone.Do("menu Resources", "tap 1 View Resources");
-                    string[] resources = { "HTML", "HTML", "https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf", platform == "Android" ? "https://files.classroom.example/scorm/index.html" : null };
+                    string[] resources = { "HTML", "HTML", "https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf", "https://files.classroom.example/scorm/index.html" };
                     for (int i = 0; i < resources.Length; i++)
                     {
                         phone.Do("tap " + (i + 1) + " btnViewContent");
                         Assert.IsType<ResourceDisplayPage>(phone.Page);
-                        if (resources[i] != null)
-                            Assert.Contains("[web wv" + platform + "] " + resources[i], phone.Screen);
+                        Assert.Contains("[web wv" + platform + "] " + resources[i], phone.Screen);
                         phone.Do("back");
                     }
                 });

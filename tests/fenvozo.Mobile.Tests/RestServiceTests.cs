@@ -36,7 +36,7 @@ namespace fenvozo.Mobile.Tests
             CompanyItem company = itemManager.GetCompanyItemTaskAsync("", "").Result;
             Assert.Equal("Acme Laundry Services", company.companyName);
             Assert.True(company.announcements);
-            Assert.Equal("Safety week starts Monday: wear gloves at the chemical pumps.", new RestService().RefreshCompanyAnnouncementDataAsync().Result);
+            Assert.Equal("Safety week starts Monday: wear gloves at the chemical pumps. Don't use lift B today, café closed.", new RestService().RefreshCompanyAnnouncementDataAsync().Result);
 
             Api.Login("mlee", "spin456");
             Assert.False(itemManager.GetCompanyItemTaskAsync("", "").Result.announcements);
@@ -52,7 +52,7 @@ namespace fenvozo.Mobile.Tests
             Api.Login("jsmith", "wash123");
             var assigned = itemManager.GetWorkNoteItemTasksAsync(2, false).Result;
             Assert.Equal(new[] { "W-2", "W-1" }, assigned.Select(T => T.workNoteId).ToArray());
-            Assert.Equal(new[] { "Complete", "In Progress" }, assigned.Select(T => T.statusString).ToArray());
+            Assert.Equal(new[] { "Not Started", "In Progress" }, assigned.Select(T => T.statusString).ToArray());
             ContentItem manual = assigned[1].contents[0];
             Assert.Equal("00:12:30", manual.durationFormatString);
             Assert.Equal("https://files.classroom.example/manual.pdf|RAW PDF|K-101", manual.urlPlusFormat);

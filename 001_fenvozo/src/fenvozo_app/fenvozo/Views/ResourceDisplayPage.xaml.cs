@@ -189,6 +189,7 @@ namespace fenvozo
                 else if (FormatType.Contains("RAW STREAM")) { await iOSVideoViewer(this.MediaPlayerItem, true); }
                 else if (FormatType.Contains("RAW YOUTUBE")) { await iOSYouTubeVimeoViewer(this.MediaPlayerItem, "YOUTUBE"); }
                 else if (FormatType.Contains("RAW VIMEO")) { await iOSYouTubeVimeoViewer(this.MediaPlayerItem, "VIMEO"); }
+                else if (FormatType.Trim() == "SCORM") { await iOSSCORMViewer(this.MediaPlayerItem.viewerUrl); }
             }
 
             if (ContentType.Contains("iSpring"))
