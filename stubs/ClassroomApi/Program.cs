@@ -20,7 +20,7 @@ namespace ClassroomApi
 
     public static class Server
     {
-        private static readonly JsonSerializerOptions options = new JsonSerializerOptions() { IncludeFields = true, PropertyNameCaseInsensitive = true };
+        private static readonly JsonSerializerOptions options = new JsonSerializerOptions() { IncludeFields = true, PropertyNameCaseInsensitive = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
         private static readonly ConcurrentDictionary<string, User> tokens = new ConcurrentDictionary<string, User>();
         private static Data data;
 
@@ -173,6 +173,6 @@ namespace ClassroomApi
 
         private static Company companyOf(User user) { return data.companies.Single(T => T.code == user.company); }
 
-        private static IResult json(JsonNode node) { return Results.Text(node.ToJsonString(new JsonSerializerOptions() { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }), "application/json"); }
+        private static IResult json(JsonNode node) { return Results.Text(node.ToJsonString(options), "application/json"); }
     }
 }
