@@ -182,6 +182,13 @@ namespace FENVOZO.Desktop.Tests
                 Assert.Equal(new[] { "Program 1", "Program 2" }, texts(programs.Nodes));
                 Assert.Equal(16, programs.Nodes[1].Nodes.Count);
 
+                // the pasted program holds the cycle tree's cycles: a renumbered cycle is renumbered in it too
+                Gui.Answer(Constants.FormParameter.FormRenumberParameter, T => T.Number = 5);
+                click(Gui.Field<TreeView>(editor, "trvCycle"), wash);
+                menu(editor, "renumberCycleToolStripMenuItem");
+                Assert.Equal(new[] { "Prewash 1", "Wash 5" }, texts(programs.Nodes[1].Nodes).Take(2).ToArray());
+                Assert.Same(wash.Tag, ((ProgramInformation)programs.Nodes[1].Tag).CycleDetails[1]);
+
                 Gui.Messages.Clear();
                 Gui.Answer(Constants.FormParameter.FormRenumberParameter, T => T.Number = 1);
                 Gui.Answer(Constants.FormParameter.FormRenumberParameter, T => T.Number = 7);
@@ -209,7 +216,7 @@ namespace FENVOZO.Desktop.Tests
                 click(programs, program.Nodes[0]);
                 menu(editor, "deleteProgramToolStripMenuItem");
                 Assert.Equal(15, programInfo.CycleDetails.Count);
-                Assert.Equal("Wash 1", programInfo.CycleDetails[0].Name);
+                Assert.Equal("Wash 5", programInfo.CycleDetails[0].Name);
                 click(programs, program);
                 menu(editor, "deleteProgramToolStripMenuItem");
                 Assert.Equal(new[] { 7 }, ((DataInformation)editor.Tag).ProgramInformations.Select(T => T.ProgramIndex).ToArray());

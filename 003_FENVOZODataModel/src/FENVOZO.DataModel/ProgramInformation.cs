@@ -40,7 +40,7 @@ namespace FENVOZO.DataModel
         {
             ProgramInformation m_programInfo = this.MemberwiseClone() as ProgramInformation;
             m_programInfo.CycleDetails = new List<CycleInformation.CycleDetail>();
-            this.CycleDetails.ForEach((T) => m_programInfo.CycleDetails.Add(T.cloneObject()));
+            this.CycleDetails.ForEach((T) => m_programInfo.CycleDetails.Add(T));
             return m_programInfo;
         }
 
