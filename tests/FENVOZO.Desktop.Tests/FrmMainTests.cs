@@ -79,11 +79,12 @@ namespace FENVOZO.Desktop.Tests
                 FrmMain main = start();
                 Gui.FileNames.Enqueue(file);
                 menu(main, "&Open...");
+                // the inter-package delay at its minimum is kept
+                Constants.GlobalConfiguration.InterPackageDelayTime = 100;
                 Gui.Answer(Constants.FormParameter.FormSerialPortSetting, T =>
                 {
                     ((TrackBar)T.Controls.Find("trbSend", true).Single()).Value = 7;
                     ((TrackBar)T.Controls.Find("trbReceive", true).Single()).Value = 9;
-                    ((TrackBar)T.Controls.Find("trbInterPackage", true).Single()).Value = 1500;
                 });
                 menu(main, "Serial &Port...");
                 main.Close();
@@ -93,7 +94,7 @@ namespace FENVOZO.Desktop.Tests
                 Constants.GlobalConfiguration.ReceiveTimeout = 0;
                 Constants.GlobalConfiguration.InterPackageDelayTime = 0;
                 FrmMain next = start();
-                Assert.Equal(new[] { 7, 9, 1500 }, new[] { Constants.GlobalConfiguration.SendTimeout, Constants.GlobalConfiguration.ReceiveTimeout, Constants.GlobalConfiguration.InterPackageDelayTime });
+                Assert.Equal(new[] { 7, 9, 100 }, new[] { Constants.GlobalConfiguration.SendTimeout, Constants.GlobalConfiguration.ReceiveTimeout, Constants.GlobalConfiguration.InterPackageDelayTime });
                 Assert.Equal(new[] { file }, documents(next).Select(T => T.FullFilename).ToArray());
                 next.Close();
             });

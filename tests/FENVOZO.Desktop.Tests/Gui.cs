@@ -21,8 +21,9 @@ namespace FENVOZO.Desktop.Tests
     {
         private static Form host;
         private static readonly Dictionary<Form, Queue<Action>> answers = new Dictionary<Form, Queue<Action>>();
+        private static Exception answerError;
 
-        /// <summary>File names to type into the next file dialogs, each followed by Open or Save.</summary>
+        /// <summary>File names to type into the next file dialogs, each followed by Open or Save; null presses Cancel.</summary>
         public static readonly Queue<string> FileNames = new Queue<string>();
 
         /// <summary>Texts of the message boxes shown since the last Clear.</summary>
@@ -57,6 +58,8 @@ namespace FENVOZO.Desktop.Tests
                 try { action(); }
                 catch (Exception ex) { error = ex; }
             }));
+            error = error ?? answerError;
+            answerError = null;
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
@@ -100,7 +103,9 @@ namespace FENVOZO.Desktop.Tests
             }
             answers[dialog].Enqueue(() =>
             {
-                set(dialog);
+                // a value the dialog throws on is the test's failure: the dialog is cancelled, not left open
+                try { set(dialog); }
+                catch (Exception ex) { answerError = ex; ok = false; }
                 ((Button)dialog.Controls.Find(ok ? "btnOK" : "btnCancel", true).Single()).PerformClick();
             });
         }
@@ -109,8 +114,9 @@ namespace FENVOZO.Desktop.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(T => T.GetType().Name == "DialogForm" && FileNames.Count > 0).ToList())
             {
-                form.Controls.OfType<ComboBox>().Last(T => T.GetType() == typeof(ComboBox)).Text = FileNames.Dequeue();
-                form.Controls.OfType<Button>().Single(T => T.Text == "Open" || T.Text == "Save").PerformClick();
+                string name = FileNames.Dequeue();
+                form.Controls.OfType<ComboBox>().Last(T => T.GetType() == typeof(ComboBox)).Text = name ?? "";
+                form.Controls.OfType<Button>().Single(T => name == null ? T.Text == "Cancel" : T.Text == "Open" || T.Text == "Save").PerformClick();
             }
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(T => T.GetType().Name == "MessageBoxForm").ToList())
             {

@@ -140,6 +140,24 @@ namespace FENVOZO.Desktop.Tests
                 Gui.FileNames.Enqueue(file);
                 Assert.True(editor.saveData(false), Gui.Field<TextBox>(editor, "txtLog").Text);
                 Assert.Equal(new[] { "Prewash 5" }, texts(Gui.Field<TreeView>(Gui.Editor(file), "trvProgram").Nodes[0].Nodes));
+
+                // a pasted cycle that passes the step limit leaves no room for a new cycle
+                DataManagement dataManagement = new DataManagement();
+                DataInformation large = dataManagement.getDataInformation();
+                Documents.AddCycle(dataManagement, large, CycleInformation.CycleType.Wash, 1, 200);
+                string largeFile = Documents.TempFile();
+                dataManagement.saveDataInformation(largeFile, large);
+                UCMain full = Gui.Editor(largeFile);
+                TreeView fullCycles = Gui.Field<TreeView>(full, "trvCycle");
+                click(fullCycles, fullCycles.Nodes[1].Nodes[0]);
+                menu(full, "copyCycleToolStripMenuItem");
+                click(fullCycles, fullCycles.Nodes[2]);
+                menu(full, "pasteCycleToolStripMenuItem");
+                Gui.Messages.Clear();
+                click(fullCycles, fullCycles.Nodes[3]);
+                menu(full, "newCycleToolStripMenuItem");
+                Assert.Equal(new[] { "Can not create new cycle, because it exceed limit." }, Gui.Messages);
+                Assert.Empty(fullCycles.Nodes[3].Nodes);
             });
         }
 
@@ -309,6 +327,19 @@ namespace FENVOZO.Desktop.Tests
                 Assert.Null(value(cycle, StepInformation.StepGroupType.EndOfStep, 0, 1));
                 Assert.Equal("Prewash 1 (2 steps)", grid.Columns[0].HeaderText);
 
+                // a time alone refuses a level and a temperature; a temperature alone refuses a time
+                Gui.Answer(Constants.FormParameter.FormTimeParameter, T => T.Time = "1:00");
+                doubleClick(step, 1, 28);
+                Gui.Messages.Clear();
+                doubleClick(step, 1, 26);
+                doubleClick(step, 1, 27);
+                cellMenu(step, 1, 28, "clearCellToolStripMenuItem");
+                Gui.Answer(Constants.FormParameter.FormTemperatureParameter, T => T.Temperature = 60);
+                doubleClick(step, 1, 27);
+                doubleClick(step, 1, 28);
+                cellMenu(step, 1, 27, "clearCellToolStripMenuItem");
+                Assert.Equal(Enumerable.Repeat("Only one end step value per step.", 3), Gui.Messages);
+
                 cellMenu(step, 2, 26, "copyStepToolStripMenuItem");
                 cellMenu(step, 1, 26, "pasteStepToolStripMenuItem");
                 Assert.Equal(3, cycle.StepCount);
@@ -320,6 +351,18 @@ namespace FENVOZO.Desktop.Tests
                 Assert.Equal(2, cycle.StepCount);
                 Assert.Equal(new object[] { null, 45 }, new[] { 1, 2 }.Select(T => value(cycle, StepInformation.StepGroupType.EndOfStep, 0, T)).ToArray());
                 Assert.Equal(4, grid.ColumnCount);
+
+                // the copied step moves with a deleted step before it; paste and backspace leave the name column
+                cellMenu(step, 2, 26, "copyStepToolStripMenuItem");
+                cellMenu(step, 1, 26, "deleteStepToolStripMenuItem");
+                cellMenu(step, 1, 26, "pasteStepToolStripMenuItem");
+                Assert.Equal(new object[] { 45, 45 }, new[] { 1, 2 }.Select(T => value(cycle, StepInformation.StepGroupType.EndOfStep, 0, T)).ToArray());
+                grid.CurrentCell = grid[0, 26];
+                key(grid, Keys.Control | Keys.V);
+                key(grid, Keys.Back);
+                Assert.Equal(2, cycle.StepCount);
+                Assert.Equal(((StepInformation.StepDetail)grid.Rows[26].Tag).Name, grid[0, 26].Value);
+                Assert.Null(value(cycle, StepInformation.StepGroupType.EndOfStep, 0, 0));
             });
         }
         [Fact]
@@ -334,7 +377,13 @@ namespace FENVOZO.Desktop.Tests
                 DataGridView motorModes = Gui.Field<DataGridView>(editor, "dgvMotorMode");
                 Assert.Equal("10", motorModes[1, 1].FormattedValue);
 
-                Gui.Answer(Constants.FormParameter.FormMotorParameter, T => { T.TimeForward = 12; T.TimePause = 4; T.TimeRevert = null; });
+                Gui.Answer(Constants.FormParameter.FormMotorParameter, T =>
+                {
+                    T.TimeForward = 12;
+                    ((NumericUpDown)T.Controls.Find("numTimeForward", true).Single()).Value = 12.4m;
+                    T.TimePause = 4;
+                    T.TimeRevert = null;
+                });
                 Gui.Raise(motorModes, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 2));
                 Gui.Raise(motorModes, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
                 menu(editor, "clearTimeToolStripMenuItem");
@@ -376,10 +425,13 @@ namespace FENVOZO.Desktop.Tests
                 File.Delete(file);
                 Assert.True(editor.saveData(false));
                 Assert.Equal(saved, File.ReadAllBytes(file));
+                Gui.FileNames.Enqueue(null);
+                Assert.False(editor.saveAsData(false));
 
                 UCMain fromBuffers = Gui.Editor();
                 fromBuffers.loadData(saved, names);
                 Assert.Null(fromBuffers.FullFilename);
+                Assert.Equal(new[] { "Prewash", "Wash", "Spin", "Rinse", "Unroll" }, texts(Gui.Field<TreeView>(fromBuffers, "trvCycle").Nodes));
                 Assert.Equal(Documents.Dump(sample), Documents.Dump((DataInformation)fromBuffers.Tag));
 
                 UCMain invalid = Gui.Editor();
@@ -420,6 +472,8 @@ namespace FENVOZO.Desktop.Tests
 
                 doubleClick(step, 1, 1);
                 Assert.Null(value(cycle, StepInformation.StepGroupType.Outputs, 0, 1));
+                step.DataGridView.CurrentCell = step.DataGridView[1, 1];
+                key(step.DataGridView, Keys.Delete);
                 cellMenu(step, 1, 1, "insertStepToolStripMenuItem");
                 Assert.Equal(2, cycle.StepCount);
                 doubleClick(step, 2, 1);

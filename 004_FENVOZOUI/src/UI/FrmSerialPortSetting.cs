@@ -97,7 +97,7 @@ namespace FENVOZO.UI
                 else
                     this.trbSend.Value = Constants.GlobalConfiguration.SendTimeout;
 
-            if (Constants.GlobalConfiguration.InterPackageDelayTime > this.trbInterPackage.Minimum)
+            if (Constants.GlobalConfiguration.InterPackageDelayTime >= this.trbInterPackage.Minimum)
                 if (Constants.GlobalConfiguration.InterPackageDelayTime > this.trbInterPackage.Maximum)
                     this.trbInterPackage.Value = 500;
                 else

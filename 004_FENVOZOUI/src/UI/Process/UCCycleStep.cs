@@ -285,8 +285,8 @@ namespace FENVOZO.UI
                                 StepDetailValue valueTemperature = detailTemperature.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
 
                                 // if enabled cool down or temp -> special functions only one available
-                                if ((valueCoolDown != null && valueCoolDown.Value != null) &&
-                                        (detailTemperature != null && detailTemperature.Values != null))
+                                if ((valueCoolDown != null && valueCoolDown.Value != null) ||
+                                        (valueTemperature != null && valueTemperature.Value != null))
                                 {
                                     MessageBox.Show("Only one end step value per step.", "Special Function", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     return; // no process select pattern
@@ -318,8 +318,8 @@ namespace FENVOZO.UI
                                 StepDetailValue valueTime = detailTime.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
 
                                 // if enabled cool down or temp -> special functions only one available
-                                if ((valueCoolDown != null && valueCoolDown.Value != null) &&
-                                        (detailTime != null && detailTime.Values != null))
+                                if ((valueCoolDown != null && valueCoolDown.Value != null) ||
+                                        (valueTime != null && valueTime.Value != null))
                                 {
                                     MessageBox.Show("Only one end step value per step.", "Special Function", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     return; // no process select pattern
@@ -351,8 +351,8 @@ namespace FENVOZO.UI
                                 StepDetailValue valueTemperature = detailTemperature.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
 
                                 // if enabled cool down or temp -> special functions only one available
-                                if ((valueCoolDown != null && valueCoolDown.Value != null) &&
-                                        (detailTemperature != null && detailTemperature.Values != null))
+                                if ((valueCoolDown != null && valueCoolDown.Value != null) ||
+                                        (valueTemperature != null && valueTemperature.Value != null))
                                 {
                                     MessageBox.Show("Only one end step value per step.", "Special Function", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     return; // no process select pattern
@@ -528,6 +528,13 @@ namespace FENVOZO.UI
             currentRowIndex = ((DataGridView)dgvStep).CurrentCell.RowIndex;
 
             Console.WriteLine(e.Control.ToString() + ":" + e.KeyData.ToString());
+
+            if (cycleDetailDataSource.GroupParent.CycleType == CycleType.Unroll &&
+                    disabledSteps != null && disabledSteps.Contains(currentColumnIndex) &&
+                        currentColumnIndex != ((DataGridView)dgvStep).Columns.Count - 1)
+            {
+                return;
+            }
 
             if (e.KeyCode == Keys.Insert)
             {
@@ -796,7 +803,7 @@ namespace FENVOZO.UI
                 configInformation.AvailableStep = Convert.ToInt16(MAX_STEP - m_totalStep);
             }
 
-            return (MAX_STEP == m_totalStep);
+            return (m_totalStep >= MAX_STEP);
         }
 
         #endregion
@@ -887,6 +894,8 @@ namespace FENVOZO.UI
 
                     // next current column <<
                     currentColumnIndex = currentColumnIndex + 1;
+                    if (columnIndexCopied >= m_dgvNewColumn.Index)
+                        columnIndexCopied = columnIndexCopied + 1;
 
                     cycleDetailDataSource.StepCount = cycleDetailDataSource.StepCount + 1;
 
@@ -936,11 +945,19 @@ namespace FENVOZO.UI
                     }
                 }
 
+                // copied step deleted or moved <<
+                if (columnIndexCopied >= currentColumnIndex)
+                    columnIndexCopied = (columnIndexCopied == currentColumnIndex) ? -1 : columnIndexCopied - 1;
+
                 // next current column <<
                 currentColumnIndex = currentColumnIndex + 1;
 
                 // refresh header column
                 refreshHeaderGrid();
+
+                isMaxAvilableStepAndRecal();
+                if (StepCountChanged != null)
+                    StepCountChanged.Invoke(this, new EventArgs());
             }
         }
 
@@ -958,7 +975,7 @@ namespace FENVOZO.UI
 
         private void pasteStep()
         {
-            if (columnIndexCopied > 0)
+            if (columnIndexCopied > 0 && currentColumnIndex > 0)
             {
                 if (isMaxAvilableStepAndRecal() == false)
                 {
@@ -1054,8 +1071,9 @@ namespace FENVOZO.UI
         {
             StepDetail StepDetailData = ((DataGridView)dgvStep).Rows[currentRowIndex].Tag as StepDetail;
 
-            // bypass group rows and settings
-            if (StepDetailData == null || StepDetailData.GroupParent.StepGroupType == StepGroupType.Others)
+            // bypass group rows, settings, name and unit columns
+            if (StepDetailData == null || StepDetailData.GroupParent.StepGroupType == StepGroupType.Others ||
+                    currentColumnIndex < 1 || currentColumnIndex == ((DataGridView)dgvStep).Columns.Count - 1)
             {
                 return;
             }

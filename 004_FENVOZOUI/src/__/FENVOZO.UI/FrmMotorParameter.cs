@@ -47,7 +47,7 @@ namespace FENVOZO.UI
             if (!changeByProgram)
             {
                 changeByProgram = true;
-                trbTimeForward.Value = int.Parse(numTimeForward.Value.ToString());
+                trbTimeForward.Value = Convert.ToInt32(numTimeForward.Value);
                 changeByProgram = false;
             }
         }
@@ -57,7 +57,7 @@ namespace FENVOZO.UI
             if (!changeByProgram)
             {
                 changeByProgram = true;
-                trbTimePause.Value = int.Parse(numTimePause.Value.ToString());
+                trbTimePause.Value = Convert.ToInt32(numTimePause.Value);
                 changeByProgram = false;
             }
         }
@@ -67,7 +67,7 @@ namespace FENVOZO.UI
             if (!changeByProgram)
             {
                 changeByProgram = true;
-                trbTimeRevert.Value = int.Parse(numTimeRevert.Value.ToString());
+                trbTimeRevert.Value = Convert.ToInt32(numTimeRevert.Value);
                 changeByProgram = false;
             }
         }
@@ -228,6 +228,8 @@ namespace FENVOZO.UI
         public void reset()
         {
             trbTimeForward.Value = trbTimeForward.Minimum;
+            trbTimePause.Value = trbTimePause.Minimum;
+            trbTimeRevert.Value = trbTimeRevert.Minimum;
         }
         #endregion
 

@@ -652,6 +652,10 @@ namespace FENVOZO.UI
         
         private void loadCycle(CycleInformation cycleInfo)
         {
+            trvCycle.Nodes.Clear();
+            dicCycleDetails.Values.ToList().ForEach(T => T.Dispose());
+            dicCycleDetails.Clear();
+
             if (cycleInfo != null)
             {
                 foreach (CycleGroup cycleGroup in cycleInfo.Groups)
@@ -778,6 +782,10 @@ namespace FENVOZO.UI
                         if (showMessageOnSaved)
                             MessageBox.Show("Data has been saved.", "Save Data", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
                 return true;
             }
@@ -900,7 +908,7 @@ namespace FENVOZO.UI
                 });
             });
 
-            return (MAX_STEP == m_totalStep);
+            return (m_totalStep >= MAX_STEP);
         }
 
         private bool validateData()
@@ -1024,6 +1032,9 @@ namespace FENVOZO.UI
             CycleDetail cycleDetail = trvCycle.SelectedNode.Tag as CycleDetail;
             CycleGroup group = cycleDetail.GroupParent;
             group.Details.Remove(cycleDetail);
+            UCCycleStep m_ucCycleStep = null;
+            if (dicCycleDetails.TryGetValue(trvCycle.SelectedNode, out m_ucCycleStep))
+                m_ucCycleStep.Dispose();
             dicCycleDetails.Remove(trvCycle.SelectedNode);
 
             foreach (TreeNode node in trvProgram.Nodes)
