@@ -317,7 +317,7 @@ namespace FENVOZO.Business
             }
 
             System.IO.FileInfo m_fileInfo = new System.IO.FileInfo(fullFilename);
-            fullFilename = m_fileInfo.FullName.Replace(m_fileInfo.Extension, ".iwn");
+            fullFilename = Path.ChangeExtension(m_fileInfo.FullName, ".iwn");
 
             using (BinaryWriter writer = new BinaryWriter(File.Open(fullFilename, FileMode.Create)))
             {
@@ -1067,7 +1067,7 @@ namespace FENVOZO.Business
         private void setProgramName(string fullFilename, List<ProgramInformation> programInfoes)
         {
             System.IO.FileInfo m_fileInfo = new System.IO.FileInfo(fullFilename);
-            fullFilename = m_fileInfo.FullName.Replace(m_fileInfo.Extension, ".iwn");
+            fullFilename = Path.ChangeExtension(m_fileInfo.FullName, ".iwn");
 
             if (File.Exists(fullFilename))
             {

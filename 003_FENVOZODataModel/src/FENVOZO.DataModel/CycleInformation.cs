@@ -48,6 +48,7 @@ namespace FENVOZO.DataModel
                 CycleInformation.CycleGroup m_cycleGroup = this.MemberwiseClone() as CycleInformation.CycleGroup;
                 m_cycleGroup.Details = new List<CycleDetail>();
                 this.Details.ForEach((T) => m_cycleGroup.Details.Add(T.cloneObject()));
+                m_cycleGroup.Details.ForEach((T) => T.GroupParent = m_cycleGroup);
                 return m_cycleGroup;
             }
             public CycleGroup cloneObject()
