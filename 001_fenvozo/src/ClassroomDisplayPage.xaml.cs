@@ -145,7 +145,7 @@ namespace fenvozo
             btnTakeQuizAndroid.IsVisible = true;
             wvAndroid.IsVisible = true;
 
-            wvAndroid.Source = "https://docs.google.com/gview?url=" + ContentURL + "&embedded=true";
+            wvAndroid.Source = "https://docs.google.com/gview?url=" + Uri.EscapeDataString(ContentURL) + "&embedded=true";
 
             return true;
         }
@@ -167,7 +167,7 @@ namespace fenvozo
         protected async Task<bool> AndroidVideoViewer(MediaPlayerItem mediaPlayerItem, bool bStreaming = false)
         {
             string sControls = ToJavaScriptLiteral(mediaPlayerItem.videoControls.Split(','));
-            string sQuizURL = mediaPlayerItem.quizUrl.Replace("00000000-0000-0000-0000-000000000000", _ContentID);
+            string sQuizURL = (mediaPlayerItem.quizUrl ?? string.Empty).Replace("00000000-0000-0000-0000-000000000000", _ContentID);
 
             HtmlWebViewSource html = new HtmlWebViewSource();
 
@@ -293,7 +293,7 @@ namespace fenvozo
             btnTakeQuiziOS.IsVisible = true;
             wviOS.IsVisible = true;
 
-            wviOS.Source = "https://docs.google.com/gview?url=" + ContentURL + "&embedded=true";
+            wviOS.Source = "https://docs.google.com/gview?url=" + Uri.EscapeDataString(ContentURL) + "&embedded=true";
 
             return true;
         }
@@ -338,6 +338,8 @@ namespace fenvozo
         {
             wviOS.IsVisible = true;
             wviOS.Source = ContentURL;
+
+            _SCORM_launched = true;
 
             return true;
         }
@@ -676,6 +678,8 @@ namespace fenvozo
         {
             //declare assigned serialized JSON object to Media Player(Content) Object
             MediaPlayerItem = await App.ItemManager.GetMediaPlayerItemTaskAsync("2", _ContentID);
+            if (string.IsNullOrEmpty(MediaPlayerItem.quizUrl))
+                return;
 
             string strQuizURL = MediaPlayerItem.quizUrl.Replace("00000000-0000-0000-0000-000000000000", _ContentID);
 

@@ -1,7 +1,8 @@
 // Stand-in for the vendor's classroom REST API server, which cannot be had here. It serves, on
 // 127.0.0.1, the requests the fenvozo app sends (the last segment of the path names the call) and
 // answers each from the request and the data set beside it (data.json): a login checks the password
-// and issues a token, every other call finds the user by that token and answers from that user's data.
+// and issues a token, every other call finds the user by that token and answers from that user's data;
+// a content with "quiz": false has no quiz.
 using System.Collections.Concurrent;
 using System.Text.Encodings.Web;
 using System.Text.Json;
@@ -10,7 +11,7 @@ using System.Text.Json.Nodes;
 namespace ClassroomApi
 {
     public class Company { public string code, guid, companyName, email, phoneNumber, host, announcement; }
-    public class CourseContent { public string contentId, contentDisplayName, type, url, videoControls; public double duration; }
+    public class CourseContent { public string contentId, contentDisplayName, type, url, videoControls; public double duration; public bool quiz = true; }
     public class Course { public string courseId, courseDisplayName; public List<CourseContent> contents; }
     public class Answer { public string question, answer; }
     public class Progress { public string contentId, status, historyGuid, completionDate, passFail; public int? grade; public List<Answer> incorrect; }
@@ -108,8 +109,8 @@ namespace ClassroomApi
                     if (call == "ClassiSpring")
                         return json(new JsonObject { ["logId"] = holder.workNoteId + "-" + contentId, ["contentUrl"] = company.host + "/ispring/" + contentId });
                     return json(new JsonObject { ["viewerUrl"] = item.url, ["fallBackUrl"] = company.host + "/content/" + contentId, ["assignmentName"] = holder.workNoteTitle,
-                                                 ["contentName"] = item.contentDisplayName, ["showQuiz"] = item.type == "SCORM" || item.type.Contains("VIDEO"),
-                                                 ["quizUrl"] = company.host + "/quiz/00000000-0000-0000-0000-000000000000", ["type"] = item.type, ["videoControls"] = item.videoControls });
+                                                 ["contentName"] = item.contentDisplayName, ["showQuiz"] = item.quiz && (item.type == "SCORM" || item.type.Contains("VIDEO")),
+                                                 ["quizUrl"] = item.quiz ? company.host + "/quiz/00000000-0000-0000-0000-000000000000" : null, ["type"] = item.type, ["videoControls"] = item.videoControls });
                 case "IncorrectAnswerSummary":
                     Progress history = user.workNotes.SelectMany(T => T.progress).FirstOrDefault(T => T.historyGuid == query("historyGuid"));
                     if (history == null) return Results.NotFound();

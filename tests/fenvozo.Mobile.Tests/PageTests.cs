@@ -122,6 +122,10 @@ namespace fenvozo.Mobile.Tests
             phone.Do("tap 1 View Resources");
             Assert.IsType<ResourcePage>(phone.Page);
             Assert.Contains("Operating Manual", phone.Screen);
+            // a course that is no resource of the user closes its page
+            Page resource = phone.Page;
+            Device.Run(() => phone.Page.Navigation.PushAsync(new ResourcePage("C-300")));
+            Assert.Same(resource, phone.Page);
 
             phone.Do("menu About");
             Assert.Contains("Registration Code: ACME01", phone.Screen);
@@ -154,7 +158,7 @@ namespace fenvozo.Mobile.Tests
         {
             new[] { "2", "1", "[web wvAndroid] HTML", "launch /viewer?authenticationToken=" },
             new[] { "2", "2", "[web wvAndroid] HTML", "launch WorkNoteContentItemId=K-102" },
-            new[] { "2", "3", "[web wvAndroid] https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf", "[web wviOS] https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf" },
+            new[] { "2", "3", "[web wvAndroid] https://docs.google.com/gview?url=https%3A%2F%2Ffiles.classroom.example%2Fmanual.pdf", "[web wviOS] https://docs.google.com/gview?url=https%3A%2F%2Ffiles.classroom.example%2Fmanual.pdf" },
             new[] { "2", "4", "[web wvAndroid] https://files.classroom.example/scorm/index.html", "[web wviOS] https://files.classroom.example/scorm/index.html" },
             new[] { "1", "1", "launch WorkNoteContentItemId=K-201", "launch WorkNoteContentItemId=K-201" },
             new[] { "1", "2", "launch https://files.classroom.example/slides", "launch https://files.classroom.example/slides" },
@@ -190,8 +194,14 @@ namespace fenvozo.Mobile.Tests
                     phone.Do("tap 2 View", "tap 3 btnViewContent", "tap btnTakeQuiz" + platform);
                     Assert.Contains("https://classroom.vendor.example/acme/quiz/K-101", phone.Screen);
 
+                    // after the SCORM content's own pages its quiz follows
+                    phone.Do("back", "tap 4 btnViewContent");
+                    WebView scorm = phone.Page.FindByName<WebView>("wv" + platform);
+                    Device.Run(() => { scorm.Source = "https://files.classroom.example/scorm/page2.html"; scorm.Source = "https://files.classroom.example/scorm/end.html"; });
+                    Assert.Equal("https://classroom.vendor.example/acme/quiz/K-104", ((UrlWebViewSource)scorm.Source).Url);
+
                     phone.Do("menu Resources", "tap 1 View Resources");
-                    string[] resources = { "HTML", "HTML", "https://docs.google.com/gview?url=https://files.classroom.example/manual.pdf", "https://files.classroom.example/scorm/index.html" };
+                    string[] resources = { "HTML", "HTML", "https://docs.google.com/gview?url=https%3A%2F%2Ffiles.classroom.example%2Fmanual.pdf", "https://files.classroom.example/scorm/index.html" };
                     for (int i = 0; i < resources.Length; i++)
                     {
                         phone.Do("tap " + (i + 1) + " btnViewContent");
@@ -199,6 +209,11 @@ namespace fenvozo.Mobile.Tests
                         Assert.Contains("[web wv" + platform + "] " + resources[i], phone.Screen);
                         phone.Do("back");
                     }
+
+                    // a PDF without a quiz stays shown when Take Quiz is tapped
+                    Phone other = new Phone().Do("tap btnRegCode", "type txtRegistrationCode IWF000", "tap btnRegister", "type txtUsername mlee", "type txtPassword spin456",
+                                                 "tap btnLogin", "tap 1 View", "tap 1 btnViewContent", "tap btnTakeQuiz" + platform);
+                    Assert.Contains("spin.pdf", other.Screen);
                 });
         }
     }

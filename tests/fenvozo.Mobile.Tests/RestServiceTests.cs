@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -109,6 +110,10 @@ namespace fenvozo.Mobile.Tests
             Assert.NotNull(Api.Server);
             Assert.True(itemManager.ResetPasswordByEmail("jsmith@acme.example", "ACME01").Result);
             Assert.False(itemManager.ResetPasswordByEmail("jsmith@acme.example", "IWF000").Result);
+            // no server: the reset fails
+            Environment.SetEnvironmentVariable("FENVOZO_SERVER", "http://127.0.0.1:1");
+            try { Assert.False(itemManager.ResetPasswordByEmail("jsmith@acme.example", "ACME01").Result); }
+            finally { Environment.SetEnvironmentVariable("FENVOZO_SERVER", Api.Server); }
 
             UserItem newUser = new UserItem() { FirstName = "Ann", LastName = "Park", UserName = "apark", Password = "rinse789", EmailValue = "apark@acme.example" };
             UserItem created = itemManager.RegisterNewUser("ACME01", newUser).Result;

@@ -29,7 +29,7 @@ namespace fenvozo
 
         private async Task<string> RestQuery(string restQuery)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             string _content = string.Empty;
             client.BaseAddress = new Uri(App._BaseUrl);
             client.DefaultRequestHeaders.Add("Sec-Fetch-Mode", "cors");
@@ -149,7 +149,7 @@ namespace fenvozo
 
         public async Task<bool> ResetPasswordByEmail(string emailAddress, string registrationCode)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             bool result = false;
             client.BaseAddress = new Uri(App._BaseUrl);
             client.DefaultRequestHeaders.Add("Sec-Fetch-Mode", "cors");
@@ -169,12 +169,12 @@ namespace fenvozo
 
             var url = QueryHelpers.AddQueryString("PasswordResetRequest", parameters);
 
-            var httpRequest = new HttpRequestMessage(HttpMethod.Post, App._RestUrl + url);
+            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, App._RestUrl + url);
             var httpClient = client;
-            var response = await httpClient.SendAsync(httpRequest);
 
             try
             {
+                using var response = await httpClient.SendAsync(httpRequest);
                 response.EnsureSuccessStatusCode();
                 result = true;
             }
@@ -189,7 +189,7 @@ namespace fenvozo
 
         public async Task<UserItem> RegisterNewUser(string registrationCode, UserItem userItem)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             var UserItem = new UserItem();
             client.BaseAddress = new Uri(App._BaseUrl);
             client.DefaultRequestHeaders.Add("Sec-Fetch-Mode", "cors");
@@ -213,7 +213,7 @@ namespace fenvozo
             _content += "}";
 
             var uri = string.Format(App._RestUrl + "RegisterUser?code=" + registrationCode, string.Empty);
-            var response = await client.PostAsync(uri.ToString(), new StringContent(_content, System.Text.Encoding.UTF8, "application/json")).ConfigureAwait(true);
+            using var response = await client.PostAsync(uri.ToString(), new StringContent(_content, System.Text.Encoding.UTF8, "application/json")).ConfigureAwait(true);
 
             if (!response.IsSuccessStatusCode) 
             {
@@ -524,7 +524,7 @@ namespace fenvozo
 
                     if (_announcement.LastIndexOf("\"") == _announcement.Length - 1)
                     {
-                        _announcement = _announcement.Replace("\"", "");                        
+                        _announcement = _announcement.Substring(0, _announcement.Length - 1);
                     }                    
                 }
 

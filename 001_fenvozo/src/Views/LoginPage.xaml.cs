@@ -162,7 +162,7 @@ namespace fenvozo
 
         protected override bool OnBackButtonPressed()
         {
-            return false;
+            return true;
         }
 
         private void btnForgotPassword_Clicked(object sender, EventArgs e)

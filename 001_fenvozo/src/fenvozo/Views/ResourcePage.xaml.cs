@@ -34,6 +34,11 @@ namespace fenvozo
             _workNoteItem = await App.ItemManager.GetWorkNoteItemTasksAsync(1, true);
 
             var workNote = _workNoteItem.Where(s => s.courseId.ToString().ToUpper() == _CourseID.ToUpper()).ToList();
+            if (workNote.Count == 0)
+            {
+                await Navigation.PopAsync();
+                return;
+            }
 
             lblTitle.Text = workNote[0].workNoteTitle;
             lblCourseName.Text = workNote[0].courseDisplayName;

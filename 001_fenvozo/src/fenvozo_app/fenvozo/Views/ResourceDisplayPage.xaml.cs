@@ -109,7 +109,7 @@ namespace fenvozo
         protected async Task<bool> AndroidPDFViewer(string ContentURL)
         {
             wvAndroid.IsVisible = true;
-            wvAndroid.Source = "https://docs.google.com/gview?url=" + ContentURL + "&embedded=true";
+            wvAndroid.Source = "https://docs.google.com/gview?url=" + Uri.EscapeDataString(ContentURL) + "&embedded=true";
             return true;
         }
 
@@ -211,7 +211,7 @@ namespace fenvozo
         protected async Task<bool> iOSPDFViewer(string ContentURL)
         {
             wviOS.IsVisible = true;
-            wviOS.Source = "https://docs.google.com/gview?url=" + ContentURL + "&embedded=true";
+            wviOS.Source = "https://docs.google.com/gview?url=" + Uri.EscapeDataString(ContentURL) + "&embedded=true";
             return true;
         }
 
@@ -262,6 +262,8 @@ namespace fenvozo
         {
             wviOS.IsVisible = true;
             wviOS.Source = ContentURL;
+
+            _SCORM_launched = true;
 
             return true;
         }
