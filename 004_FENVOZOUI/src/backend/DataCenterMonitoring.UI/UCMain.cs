@@ -1032,8 +1032,7 @@ namespace FENVOZO.UI
             CycleDetail cycleDetail = trvCycle.SelectedNode.Tag as CycleDetail;
             CycleGroup group = cycleDetail.GroupParent;
             group.Details.Remove(cycleDetail);
-            UCCycleStep m_ucCycleStep = null;
-            if (dicCycleDetails.TryGetValue(trvCycle.SelectedNode, out m_ucCycleStep))
+            if (dicCycleDetails.TryGetValue(trvCycle.SelectedNode, out UCCycleStep m_ucCycleStep))
                 m_ucCycleStep.Dispose();
             dicCycleDetails.Remove(trvCycle.SelectedNode);
 
