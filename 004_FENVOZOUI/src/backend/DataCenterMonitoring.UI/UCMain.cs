@@ -679,7 +679,7 @@ namespace FENVOZO.UI
         {
             this.txtAvailabelStep.Text = configInfo.AvailableStep.ToString();
             this.txtNumOfOutputs.Text = configInfo.NumberOfOutputs.ToString();
-            this.txtTotalProgram.Text = configInfo.TotalProrgam.ToString();
+            this.txtTotalProgram.Text = configInfo.TotalProgram.ToString();
             this.txtPartialProgram.Text = configInfo.PartialProgram.ToString();
             this.txtWorkingHours.Text = configInfo.WorkingHours.ToString();
             this.cmbLanguage.SelectedIndex = configInfo.Language;
@@ -809,7 +809,7 @@ namespace FENVOZO.UI
             ConfigInformation configInfo = dataInfo.ConfigurationInformation;
             configInfo.AvailableStep = Convert.ToInt16(txtAvailabelStep.Text);
             configInfo.NumberOfOutputs = Convert.ToInt16(txtNumOfOutputs.Text);
-            configInfo.TotalProrgam = Convert.ToInt16(txtTotalProgram.Text);
+            configInfo.TotalProgram = Convert.ToInt16(txtTotalProgram.Text);
             configInfo.PartialProgram = Convert.ToInt16(txtPartialProgram.Text);
             configInfo.WorkingHours = Convert.ToInt16(txtWorkingHours.Text);            
             configInfo.Language = Convert.ToByte(cmbLanguage.SelectedIndex);

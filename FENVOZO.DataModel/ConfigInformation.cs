@@ -11,7 +11,7 @@ namespace FENVOZO.DataModel
             this.MotorModes = new List<MotorMode>();
             this.AvailableStep = 350;
             this.NumberOfOutputs = 24;
-            this.TotalProrgam = 0;
+            this.TotalProgram = 0;
             this.PartialProgram = 0;
             this.WorkingHours = 0;
             this.Language = 0;
@@ -30,7 +30,7 @@ namespace FENVOZO.DataModel
         }
         public Int16 AvailableStep { get; set; }
         public Int16 NumberOfOutputs { get; set; }
-        public Int16 TotalProrgam { get; set; }
+        public Int16 TotalProgram { get; set; }
         public Int16 PartialProgram { get; set; }
         public Int16 WorkingHours { get; set; }
         public byte Language { get; set; }

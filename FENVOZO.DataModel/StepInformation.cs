@@ -14,11 +14,11 @@ namespace FENVOZO.DataModel
         public List<StepGroup> Groups { get; set; }
         public object Clone()
         {
-            StepInformation n = this.MemberwiseClone() as StepInformation;
+            StepInformation m_stepInfo = this.MemberwiseClone() as StepInformation;
             List<StepGroup> m_groups = new List<StepGroup>();
             this.Groups.ForEach((T) => m_groups.Add(T.cloneObject()));
-            n.Groups = m_groups;
-            return n;
+            m_stepInfo.Groups = m_groups;
+            return m_stepInfo;
         }
 
         public StepInformation cloneObject()
@@ -55,12 +55,12 @@ namespace FENVOZO.DataModel
             public List<StepDetail> Details { get; set; }
             public object Clone()
             {
-                StepInformation.StepGroup n = this.MemberwiseClone() as StepInformation.StepGroup;
+                StepInformation.StepGroup m_stepGroup = this.MemberwiseClone() as StepInformation.StepGroup;
                 List<StepDetail> m_details = new List<StepDetail>();
                 this.Details.ForEach((T) => m_details.Add(T.cloneObject()));
-                m_details.ForEach((T) => T.GroupParent = n);
-                n.Details = m_details;
-                return n;
+                m_details.ForEach((T) => T.GroupParent = m_stepGroup);
+                m_stepGroup.Details = m_details;
+                return m_stepGroup;
             }
             public StepGroup cloneObject()
             {
@@ -84,11 +84,11 @@ namespace FENVOZO.DataModel
             public List<StepDetailValue> Values { get; set; }
             public object Clone()
             {
-                StepInformation.StepDetail n = this.MemberwiseClone() as StepInformation.StepDetail;
+                StepInformation.StepDetail m_stepDetail = this.MemberwiseClone() as StepInformation.StepDetail;
                 List<StepDetailValue> m_newValues = new List<StepDetailValue>();
                 this.Values.ForEach((T) => m_newValues.Add(T.cloneObject()));
-                n.Values = m_newValues;
-                return n;
+                m_stepDetail.Values = m_newValues;
+                return m_stepDetail;
             }
             public StepDetail cloneObject()
             {

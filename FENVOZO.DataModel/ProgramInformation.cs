@@ -18,17 +18,17 @@ namespace FENVOZO.DataModel
         {
             get
             {
-                string m = "";
+                string m_name = "";
                 if (this.QuickRunIndex.HasValue)
-                    m = string.Format("Program {0} [Quick Run {1}]", this.ProgramIndex, this.QuickRunIndex.Value);
+                    m_name = string.Format("Program {0} [Quick Run {1}]", this.ProgramIndex, this.QuickRunIndex.Value);
                 else
-                    m = string.Format("Program {0}", this.ProgramIndex);
+                    m_name = string.Format("Program {0}", this.ProgramIndex);
 
                 if(!string.IsNullOrWhiteSpace(this.ProgramName))
                 {
-                    m = string.Format("{0} - {1}", m, this.ProgramName);
+                    m_name = string.Format("{0} - {1}", m_name, this.ProgramName);
                 }
-                return m;
+                return m_name;
             }
         }
 

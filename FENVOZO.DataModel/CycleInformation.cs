@@ -78,9 +78,9 @@ namespace FENVOZO.DataModel
 
             public object Clone()
             {
-                CycleInformation.CycleDetail m = this.MemberwiseClone() as CycleInformation.CycleDetail;
-                m.StepInformation = this.StepInformation.cloneObject();
-                return m;
+                CycleInformation.CycleDetail m_cycleDetail = this.MemberwiseClone() as CycleInformation.CycleDetail;
+                m_cycleDetail.StepInformation = this.StepInformation.cloneObject();
+                return m_cycleDetail;
             }
 
             public CycleDetail cloneObject()
