@@ -97,13 +97,13 @@ namespace FENVOZO.Business
         {
             List<byte> m_data = new List<byte>();
 
-            CycleInformation cyclelInfo = dataInfo.CycleInformation;
+            CycleInformation cycleInfo = dataInfo.CycleInformation;
 
             //cyclewell start value
             m_data.Add(0x90);
             m_data.Add(0xCB);
 
-            foreach (var item in cyclelInfo.Groups)
+            foreach (var item in cycleInfo.Groups)
             {
                 if (item.Details != null && item.Details.Count > 0)
                 {
@@ -127,25 +127,25 @@ namespace FENVOZO.Business
             }
 
             List<byte> m_dataCycleMaster = new List<byte>();
-            List<byte> m_data1 = new List<byte>();
+            List<byte> m_dataProgram = new List<byte>();
             foreach (ProgramInformation item in dataInfo.ProgramInformations)
             {
-                m_data1.Add(Convert.ToByte(item.ProgramIndex));  //program index
-                m_data1.Add(Convert.ToByte(item.CycleDetails.Sum(T => T.StepCount)));  //step count
+                m_dataProgram.Add(Convert.ToByte(item.ProgramIndex));  //program index
+                m_dataProgram.Add(Convert.ToByte(item.CycleDetails.Sum(T => T.StepCount)));  //step count
                 foreach (CycleInformation.CycleDetail subItem in item.CycleDetails)
                 {
-                    m_data1.Add(Convert.ToByte(subItem.GroupParent.CycleType));  //cycle type
-                    m_data1.Add(Convert.ToByte(subItem.CycleIndex));            //cycle index
+                    m_dataProgram.Add(Convert.ToByte(subItem.GroupParent.CycleType));  //cycle type
+                    m_dataProgram.Add(Convert.ToByte(subItem.CycleIndex));            //cycle index
                 }
 
                 //FF bytes
-                while (m_data1.Count < 34)
+                while (m_dataProgram.Count < 34)
                 {
-                    m_data1.Add(0xFF);
+                    m_dataProgram.Add(0xFF);
                 }
 
-                m_dataCycleMaster.AddRange(m_data1.ToArray());
-                m_data1.Clear();
+                m_dataCycleMaster.AddRange(m_dataProgram.ToArray());
+                m_dataProgram.Clear();
             }
 
             //FF bytes
@@ -163,10 +163,10 @@ namespace FENVOZO.Business
             {
                 if ((!motorMode.Forward.HasValue) && (!motorMode.Pause.HasValue) && (!motorMode.Revert.HasValue))
                 {
-                    m_dataConfigMotor.Add((byte)0xFF);
-                    m_dataConfigMotor.Add((byte)0x00);
-                    m_dataConfigMotor.Add((byte)0x00);
-                    m_dataConfigMotor.Add((byte)0x00);
+                    m_dataConfigMotor.Add(0xFF);
+                    m_dataConfigMotor.Add(0x00);
+                    m_dataConfigMotor.Add(0x00);
+                    m_dataConfigMotor.Add(0x00);
                 }
                 else
                 {
@@ -174,27 +174,27 @@ namespace FENVOZO.Business
                     if (motorMode.Forward.HasValue)
                         m_dataConfigMotor.Add(motorMode.Forward.Value);
                     else
-                        m_dataConfigMotor.Add((byte)0x00);
+                        m_dataConfigMotor.Add(0x00);
 
                     if (motorMode.Pause.HasValue)
                         m_dataConfigMotor.Add(motorMode.Pause.Value);
                     else
-                        m_dataConfigMotor.Add((byte)0x00);
+                        m_dataConfigMotor.Add(0x00);
 
                     if (motorMode.Revert.HasValue)
                         m_dataConfigMotor.Add(motorMode.Revert.Value);
                     else
-                        m_dataConfigMotor.Add((byte)0x00);
+                        m_dataConfigMotor.Add(0x00);
                 }
             }
 
             //FF bytes
-            m_dataConfigMotor.Add((byte)0xFF);
-            m_dataConfigMotor.Add((byte)0x00);
-            m_dataConfigMotor.Add((byte)0x00);
-            m_dataConfigMotor.Add((byte)0x00);
+            m_dataConfigMotor.Add(0xFF);
+            m_dataConfigMotor.Add(0x00);
+            m_dataConfigMotor.Add(0x00);
+            m_dataConfigMotor.Add(0x00);
 
-            m_dataConfigMotor.Add((byte)0xFF);
+            m_dataConfigMotor.Add(0xFF);
 
             m_data.AddRange(m_dataConfigMotor.ToArray());
 
@@ -316,8 +316,7 @@ namespace FENVOZO.Business
                 }
             }
 
-            System.IO.FileInfo m_fileInfo = new System.IO.FileInfo(fullFilename);
-            fullFilename = Path.ChangeExtension(m_fileInfo.FullName, ".iwn");
+            fullFilename = Path.ChangeExtension(new FileInfo(fullFilename).FullName, ".iwn");
 
             using (BinaryWriter writer = new BinaryWriter(File.Open(fullFilename, FileMode.Create)))
             {
@@ -358,20 +357,20 @@ namespace FENVOZO.Business
         {
             CycleInformation dataInfo = new CycleInformation();
 
-            CycleInformation.CycleGroup group1 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Prewash);
-            dataInfo.Groups.Add(group1);
+            CycleInformation.CycleGroup prewashGroup = new CycleInformation.CycleGroup(CycleInformation.CycleType.Prewash);
+            dataInfo.Groups.Add(prewashGroup);
 
-            CycleInformation.CycleGroup group2 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Wash);
-            dataInfo.Groups.Add(group2);
+            CycleInformation.CycleGroup washGroup = new CycleInformation.CycleGroup(CycleInformation.CycleType.Wash);
+            dataInfo.Groups.Add(washGroup);
 
-            CycleInformation.CycleGroup group3 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Spin);
-            dataInfo.Groups.Add(group3);
+            CycleInformation.CycleGroup spinGroup = new CycleInformation.CycleGroup(CycleInformation.CycleType.Spin);
+            dataInfo.Groups.Add(spinGroup);
 
-            CycleInformation.CycleGroup group4 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Rinse);
-            dataInfo.Groups.Add(group4);
+            CycleInformation.CycleGroup rinseGroup = new CycleInformation.CycleGroup(CycleInformation.CycleType.Rinse);
+            dataInfo.Groups.Add(rinseGroup);
 
-            CycleInformation.CycleGroup group5 = new CycleInformation.CycleGroup(CycleInformation.CycleType.Unroll);
-            dataInfo.Groups.Add(group5);
+            CycleInformation.CycleGroup unrollGroup = new CycleInformation.CycleGroup(CycleInformation.CycleType.Unroll);
+            dataInfo.Groups.Add(unrollGroup);
 
             if (dataStepInfoBlock != null && dataStepInfoBlock.Length == 6302)
             {
@@ -382,12 +381,12 @@ namespace FENVOZO.Business
                 //each cycle step is 18 bytes
                 for (short i = 0; i < steps.Count; i += 18)
                 {
-                    var m_steps = new
+                    var m_step = new
                     {
                         m_cycleMode = steps[i],
                         m_cycleIndex = steps[i + 1],
 
-                        m_stepFrom = steps[i + 2],
+                        m_stepIndex = steps[i + 2],
                         m_output1 = steps[i + 3],
                         m_output2 = steps[i + 4],
                         m_output3 = steps[i + 5],
@@ -405,7 +404,7 @@ namespace FENVOZO.Business
                     };
 
                     //stop when end group
-                    if (m_steps.m_cycleMode == 0xFF)
+                    if (m_step.m_cycleMode == 0xFF)
                     {
                         break;
                     }
@@ -413,9 +412,9 @@ namespace FENVOZO.Business
                     CycleInformation.CycleDetail detailInfo = null;
 
                     //search index of cycle detail
-                    var detailGroup = dataInfo.Groups.SingleOrDefault(T => (byte)T.CycleType == m_steps.m_cycleMode);
+                    var detailGroup = dataInfo.Groups.SingleOrDefault(T => (byte)T.CycleType == m_step.m_cycleMode);
                     if (detailGroup != null)
-                        detailInfo = detailGroup.Details.SingleOrDefault(T => T.CycleIndex == m_steps.m_cycleIndex);
+                        detailInfo = detailGroup.Details.SingleOrDefault(T => T.CycleIndex == m_step.m_cycleIndex);
 
                     StepInformation m_stepInformation = null;
 
@@ -431,79 +430,79 @@ namespace FENVOZO.Business
                     var m_stepGroupMotor = m_stepInformation.Groups.Single(T => T.StepGroupType == StepInformation.StepGroupType.Motor);
 
                     //set cycle type and step index
-                    if (m_steps.m_cycleMode == 0x01)
+                    if (m_step.m_cycleMode == 0x01)
                     {
                         if (detailInfo == null)
                         {
-                            detailInfo = new CycleInformation.CycleDetail(group1);
+                            detailInfo = new CycleInformation.CycleDetail(prewashGroup);
                             detailInfo.StepInformation = m_stepInformation;
-                            detailInfo.CycleIndex = m_steps.m_cycleIndex;
+                            detailInfo.CycleIndex = m_step.m_cycleIndex;
 
-                            group1.Details.Add(detailInfo);
+                            prewashGroup.Details.Add(detailInfo);
                         }
                     }
-                    else if (m_steps.m_cycleMode == 0x02)
+                    else if (m_step.m_cycleMode == 0x02)
                     {
                         if (detailInfo == null)
                         {
-                            detailInfo = new CycleInformation.CycleDetail(group2);
+                            detailInfo = new CycleInformation.CycleDetail(washGroup);
                             detailInfo.StepInformation = m_stepInformation;
-                            detailInfo.CycleIndex = m_steps.m_cycleIndex;
+                            detailInfo.CycleIndex = m_step.m_cycleIndex;
 
-                            group2.Details.Add(detailInfo);
+                            washGroup.Details.Add(detailInfo);
                         }
                     }
-                    else if (m_steps.m_cycleMode == 0x03)
+                    else if (m_step.m_cycleMode == 0x03)
                     {
                         if (detailInfo == null)
                         {
-                            detailInfo = new CycleInformation.CycleDetail(group3);
+                            detailInfo = new CycleInformation.CycleDetail(spinGroup);
                             detailInfo.StepInformation = m_stepInformation;
-                            detailInfo.CycleIndex = m_steps.m_cycleIndex;
+                            detailInfo.CycleIndex = m_step.m_cycleIndex;
 
-                            group3.Details.Add(detailInfo);
+                            spinGroup.Details.Add(detailInfo);
                         }
                     }
-                    else if (m_steps.m_cycleMode == 0x04)
+                    else if (m_step.m_cycleMode == 0x04)
                     {
                         if (detailInfo == null)
                         {
-                            detailInfo = new CycleInformation.CycleDetail(group4);
+                            detailInfo = new CycleInformation.CycleDetail(rinseGroup);
                             detailInfo.StepInformation = m_stepInformation;
-                            detailInfo.CycleIndex = m_steps.m_cycleIndex;
+                            detailInfo.CycleIndex = m_step.m_cycleIndex;
 
-                            group4.Details.Add(detailInfo);
+                            rinseGroup.Details.Add(detailInfo);
                         }
                     }
-                    else if (m_steps.m_cycleMode == 0x05)
+                    else if (m_step.m_cycleMode == 0x05)
                     {
                         if (detailInfo == null)
                         {
-                            detailInfo = new CycleInformation.CycleDetail(group5);
+                            detailInfo = new CycleInformation.CycleDetail(unrollGroup);
                             detailInfo.StepInformation = m_stepInformation;
-                            detailInfo.CycleIndex = m_steps.m_cycleIndex;
+                            detailInfo.CycleIndex = m_step.m_cycleIndex;
 
-                            group5.Details.Add(detailInfo);
+                            unrollGroup.Details.Add(detailInfo);
                         }
                     }
 
-                    detailInfo.StepCount = m_steps.m_stepFrom;
+                    detailInfo.StepCount = m_step.m_stepIndex;
 
-                    this.setOutputs1(m_stepGroupOutput, m_stepGroupSpecialFunctions, m_steps.m_stepFrom, m_steps.m_output1);
-                    this.setOutputs2(m_stepGroupOutput, m_stepGroupSpecialFunctions, m_steps.m_stepFrom, m_steps.m_output2);
-                    this.setOutputs3(m_stepGroupOutput, m_steps.m_stepFrom, m_steps.m_output3);
+                    this.setOutputs1(m_stepGroupOutput, m_stepGroupSpecialFunctions, m_step.m_stepIndex, m_step.m_output1);
+                    this.setOutputs2(m_stepGroupOutput, m_stepGroupSpecialFunctions, m_step.m_stepIndex, m_step.m_output2);
+                    this.setOutputs3(m_stepGroupOutput, m_step.m_stepIndex, m_step.m_output3);
 
-                    m_stepGroupMotor.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getValue(m_steps.m_motor_mode) });
-                    m_stepGroupOthers.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getValue(m_steps.m_temperature_setpoint) });
-                    m_stepGroupOthers.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getValue(m_steps.m_cooldown_level) });
+                    m_stepGroupMotor.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getValue(m_step.m_motor_mode) });
+                    m_stepGroupOthers.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getValue(m_step.m_temperature_setpoint) });
+                    m_stepGroupOthers.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getValue(m_step.m_cooldown_level) });
 
-                    m_stepGroupEndStep.Details[2].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getTime(m_steps.m_time_min, m_steps.m_time_sec) });
-                    m_stepGroupEndStep.Details[3].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getTime(m_steps.m_watchdog_min, m_steps.m_watchdog_sec) });
+                    m_stepGroupEndStep.Details[2].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getTime(m_step.m_time_min, m_step.m_time_sec) });
+                    m_stepGroupEndStep.Details[3].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getTime(m_step.m_watchdog_min, m_step.m_watchdog_sec) });
 
-                    m_stepGroupEndStep.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getValue(m_steps.m_temperature) });
-                    m_stepGroupEndStep.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getValue(m_steps.m_level) });
+                    m_stepGroupEndStep.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getValue(m_step.m_temperature) });
+                    m_stepGroupEndStep.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getValue(m_step.m_level) });
 
-                    m_stepGroupMotor.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_steps.m_stepFrom, Value = this.getValueFor2Byte(m_steps.m_motor_speed) });
+                    m_stepGroupMotor.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = m_step.m_stepIndex, Value = this.getValueFor2Byte(m_step.m_motor_speed) });
                 }
             }
 
@@ -1000,12 +999,12 @@ namespace FENVOZO.Business
                 int tempVal = int.Parse(m_value.Value.ToString());
                 if (tempVal > 255)
                 {
-                    string __bin = Convert.ToString(tempVal, 2);
-                    string __binByte1 = __bin.Substring(0, __bin.Length - 8);
-                    string __binByte2 = __bin.Substring(__bin.Length - 8);
+                    string bin = Convert.ToString(tempVal, 2);
+                    string binByte1 = bin.Substring(0, bin.Length - 8);
+                    string binByte2 = bin.Substring(bin.Length - 8);
 
-                    m_bytes.Add(byte.Parse(Convert.ToInt32(__binByte1, 2).ToString()));
-                    m_bytes.Add(byte.Parse(Convert.ToInt32(__binByte2, 2).ToString()));
+                    m_bytes.Add(byte.Parse(Convert.ToInt32(binByte1, 2).ToString()));
+                    m_bytes.Add(byte.Parse(Convert.ToInt32(binByte2, 2).ToString()));
                 }
                 else
                 {
@@ -1025,49 +1024,48 @@ namespace FENVOZO.Business
 
         private void setOutputs1(StepInformation.StepGroup stepGroupOutputs, StepInformation.StepGroup stepGroupSpecialFunctions, int stepIndex, byte m_output)
         {
-            string __bins = Convert.ToString(m_output, 2).PadLeft(8, '0');
+            string bins = Convert.ToString(m_output, 2).PadLeft(8, '0');
 
-            stepGroupOutputs.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[7]) });    //bit7 --> drain
-            stepGroupOutputs.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[6]) });    //bit6 --> coolwater
-            stepGroupOutputs.Details[2].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[5]) });    //bit5 --> hotwater
-            stepGroupSpecialFunctions.Details[2].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[4]) });    //bit4 --> temper1
-            stepGroupOutputs.Details[3].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[3]) });    //bit3 --> chem1
-            stepGroupOutputs.Details[4].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[2]) });    //bit2 --> chem2
-            stepGroupOutputs.Details[5].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[1]) });    //bit1 --> chem3
-            stepGroupOutputs.Details[6].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[0]) });    //bit0 --> chem4
+            stepGroupOutputs.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[7]) });    //bit7 --> drain
+            stepGroupOutputs.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[6]) });    //bit6 --> coolwater
+            stepGroupOutputs.Details[2].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[5]) });    //bit5 --> hotwater
+            stepGroupSpecialFunctions.Details[2].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[4]) });    //bit4 --> temper1
+            stepGroupOutputs.Details[3].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[3]) });    //bit3 --> chem1
+            stepGroupOutputs.Details[4].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[2]) });    //bit2 --> chem2
+            stepGroupOutputs.Details[5].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[1]) });    //bit1 --> chem3
+            stepGroupOutputs.Details[6].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[0]) });    //bit0 --> chem4
         }
 
         private void setOutputs2(StepInformation.StepGroup stepGroupOutputs, StepInformation.StepGroup stepGroupSpecialFunctions, int stepIndex, byte m_output)
         {
-            string __bins = Convert.ToString(m_output, 2).PadLeft(8, '0');
+            string bins = Convert.ToString(m_output, 2).PadLeft(8, '0');
 
-            stepGroupOutputs.Details[7].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[7]) });    //bit7 --> chem5
-            stepGroupOutputs.Details[11].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[6]) }); //bit6 --> brake
-            stepGroupOutputs.Details[8].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[5]) });  //bit5 --> aux
-            stepGroupOutputs.Details[9].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[4]) });  //bit4 --> chemflush
-            stepGroupOutputs.Details[10].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[3]) }); //bit3 --> balance
-            stepGroupSpecialFunctions.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[1]) }); //bit1 --> cool down
-            stepGroupSpecialFunctions.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[0]) }); //bit0 --> fill temper
+            stepGroupOutputs.Details[7].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[7]) });    //bit7 --> chem5
+            stepGroupOutputs.Details[11].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[6]) }); //bit6 --> brake
+            stepGroupOutputs.Details[8].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[5]) });  //bit5 --> aux
+            stepGroupOutputs.Details[9].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[4]) });  //bit4 --> chemflush
+            stepGroupOutputs.Details[10].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[3]) }); //bit3 --> balance
+            stepGroupSpecialFunctions.Details[0].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[1]) }); //bit1 --> cool down
+            stepGroupSpecialFunctions.Details[1].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[0]) }); //bit0 --> fill temper
         }
 
         private void setOutputs3(StepInformation.StepGroup stepGroupOutputs, int stepIndex, byte m_output)
         {
-            string __bins = Convert.ToString(m_output, 2).PadLeft(8, '0');
+            string bins = Convert.ToString(m_output, 2).PadLeft(8, '0');
 
-            stepGroupOutputs.Details[12].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[7]) });
-            stepGroupOutputs.Details[13].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[6]) });
-            stepGroupOutputs.Details[14].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[5]) });
-            stepGroupOutputs.Details[15].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[4]) });
-            stepGroupOutputs.Details[16].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[3]) });
-            stepGroupOutputs.Details[17].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[2]) });
-            stepGroupOutputs.Details[18].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[1]) });
-            stepGroupOutputs.Details[19].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(__bins[0]) });
+            stepGroupOutputs.Details[12].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[7]) });
+            stepGroupOutputs.Details[13].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[6]) });
+            stepGroupOutputs.Details[14].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[5]) });
+            stepGroupOutputs.Details[15].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[4]) });
+            stepGroupOutputs.Details[16].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[3]) });
+            stepGroupOutputs.Details[17].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[2]) });
+            stepGroupOutputs.Details[18].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[1]) });
+            stepGroupOutputs.Details[19].Values.Add(new StepInformation.StepDetailValue() { StepIndex = stepIndex, Value = getBitValue(bins[0]) });
         }
 
-        private void setProgramName(string fullFilename, List<ProgramInformation> programInfoes)
+        private void setProgramName(string fullFilename, List<ProgramInformation> programInformations)
         {
-            System.IO.FileInfo m_fileInfo = new System.IO.FileInfo(fullFilename);
-            fullFilename = Path.ChangeExtension(m_fileInfo.FullName, ".iwn");
+            fullFilename = Path.ChangeExtension(new FileInfo(fullFilename).FullName, ".iwn");
 
             if (File.Exists(fullFilename))
             {
@@ -1084,7 +1082,7 @@ namespace FENVOZO.Business
                 {
                     byte[] m_program = buffer.Skip(i * 64).Take(64).ToArray();
 
-                    ProgramInformation dataInfo = programInfoes.SingleOrDefault(T => T.ProgramIndex == m_program[1]);
+                    ProgramInformation dataInfo = programInformations.SingleOrDefault(T => T.ProgramIndex == m_program[1]);
 
                     if (dataInfo != null)
                         dataInfo.ProgramName = this.getStringFromBytes(m_program.Skip(2).ToArray());
@@ -1096,19 +1094,17 @@ namespace FENVOZO.Business
         /// Set program name from the program name buffer.
         /// </summary>
         /// <param name="dataBuffer"></param>
-        /// <param name="programInfoes"></param>
-        private void setProgramName(byte[] dataBuffer, List<ProgramInformation> programInfoes)
+        /// <param name="programInformations"></param>
+        private void setProgramName(byte[] dataBuffer, List<ProgramInformation> programInformations)
         {
             if (dataBuffer != null && dataBuffer.Length > 0 && dataBuffer.Length % 64 == 0)
             {
-                byte[] buffer = dataBuffer;
-
-                int maxRepeat = buffer.Length / 64;
+                int maxRepeat = dataBuffer.Length / 64;
                 for (int i = 0; i < maxRepeat; i++)
                 {
-                    byte[] m_program = buffer.Skip(i * 64).Take(64).ToArray();
+                    byte[] m_program = dataBuffer.Skip(i * 64).Take(64).ToArray();
 
-                    ProgramInformation dataInfo = programInfoes.SingleOrDefault(T => T.ProgramIndex == m_program[1]);
+                    ProgramInformation dataInfo = programInformations.SingleOrDefault(T => T.ProgramIndex == m_program[1]);
 
                     if (dataInfo != null)
                         dataInfo.ProgramName = this.getStringFromBytes(m_program.Skip(2).ToArray());
@@ -1204,7 +1200,7 @@ namespace FENVOZO.Business
 
             dataInfo.MaximumLevel = dataConfigBlock[i++];
             dataInfo.MinimumLevel = dataConfigBlock[i++];
-            dataInfo.NumberOfOutputs = (short)dataConfigBlock[i++];
+            dataInfo.NumberOfOutputs = dataConfigBlock[i++];
             dataInfo.AdvanceEnable = dataConfigBlock[i++] > 0;
             dataInfo.MachineEnable = dataConfigBlock[i++] > 0;
             dataInfo.SpinSafetyTime = dataConfigBlock[i++];
@@ -1284,7 +1280,7 @@ namespace FENVOZO.Business
         }
 
         /// <summary>
-        /// Get combin byte.
+        /// Get combined byte.
         /// </summary>
         /// <param name="m_first"></param>
         /// <param name="m_second"></param>
@@ -1341,23 +1337,23 @@ namespace FENVOZO.Business
         {
             if (!string.IsNullOrWhiteSpace(value))
             {
-                List<byte> _data = new List<byte>();
+                List<byte> m_data = new List<byte>();
 
-                Encoding _ecoding = Encoding.GetEncoding("windows-874");
-                _data.AddRange(_ecoding.GetBytes(value));
+                Encoding encoding = Encoding.GetEncoding("windows-874");
+                m_data.AddRange(encoding.GetBytes(value));
 
                 //limitation of length
-                if (_data.Count > length)
-                    _data = _data.Take(length).ToList();
+                if (m_data.Count > length)
+                    m_data = m_data.Take(length).ToList();
                 else
                 {
-                    while (_data.Count < length)
+                    while (m_data.Count < length)
                     {
-                        _data.Add(0);
+                        m_data.Add(0);
                     }
                 }
 
-                return _data.ToArray();
+                return m_data.ToArray();
             }
             else
                 return null;
@@ -1366,9 +1362,8 @@ namespace FENVOZO.Business
 
         private string getStringFromBytes(byte[] data)
         {
-            Encoding _ecoding = Encoding.GetEncoding("windows-874");
-            string value = _ecoding.GetString(data).TrimEnd('\0');
-            return value;
+            Encoding encoding = Encoding.GetEncoding("windows-874");
+            return encoding.GetString(data).TrimEnd('\0');
         }
 
         public bool validateData(DataInformation dataInfo)
@@ -1392,10 +1387,10 @@ namespace FENVOZO.Business
             {
                 if (CYCLE_GROUP.Details.Count > 0)
                 {
-                    var cycleNoHasEndStep = CYCLE_GROUP.Details.Where(CYCLE_DET => CYCLE_DET.StepCount > 0).ToList();
-                    if (cycleNoHasEndStep != null && cycleNoHasEndStep.Count > 0)
+                    var cycleHasSteps = CYCLE_GROUP.Details.Where(CYCLE_DET => CYCLE_DET.StepCount > 0).ToList();
+                    if (cycleHasSteps != null && cycleHasSteps.Count > 0)
                     {
-                        cycleNoHasEndStep.ForEach(CYCLE_DET =>
+                        cycleHasSteps.ForEach(CYCLE_DET =>
                         {
                             List<StepInformation.StepDetail> step_details_group = CYCLE_DET.StepInformation.Groups.Single(T => T.StepGroupType == StepInformation.StepGroupType.EndOfStep).Details;
                             IEnumerable<StepInformation.StepDetail> cycleStepHasEndStep = step_details_group.Where(STEP_DET => STEP_DET.Values.Any(V => V.Value != null));
