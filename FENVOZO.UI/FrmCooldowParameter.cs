@@ -25,7 +25,7 @@ namespace FENVOZO.UI
 			InitializeComponent();
 			
 		}
-		#region LN2 configuration value boundaries
+		#region Level and temperature values
 		/// <summary>
 		/// Handle textbox changing value event
 		/// </summary>

@@ -18,7 +18,7 @@ namespace FENVOZO.UI
         private KryptonGroupBox kryptonGroupBox1;
         private KryptonTrackBar trbReceive;
         private KryptonNumericUpDown numReceive;
-        private KryptonGroupBox grpRenum;
+        private KryptonGroupBox grpSend;
         private KryptonTrackBar trbSend;
         private KryptonNumericUpDown numSend;
         private KryptonGroupBox kryptonGroupBox2;
@@ -111,7 +111,7 @@ namespace FENVOZO.UI
             if (!changeByProgram)
             {
                 changeByProgram = true;
-                numSend.Value = (decimal)trbSend.Value;
+                numSend.Value = trbSend.Value;
                 changeByProgram = false;
             }
         }
@@ -131,7 +131,7 @@ namespace FENVOZO.UI
             if (!changeByProgram)
             {
                 changeByProgram = true;
-                numReceive.Value = (decimal)trbReceive.Value;
+                numReceive.Value = trbReceive.Value;
                 changeByProgram = false;
             }
         }
@@ -161,7 +161,7 @@ namespace FENVOZO.UI
             if (!changeByProgram)
             {
                 changeByProgram = true;
-                numInterPackage.Value = Convert.ToInt32(trbInterPackage.Value);
+                numInterPackage.Value = trbInterPackage.Value;
                 changeByProgram = false;
             }
         }
@@ -199,7 +199,7 @@ namespace FENVOZO.UI
             this.kryptonGroupBox1 = new ComponentFactory.Krypton.Toolkit.KryptonGroupBox();
             this.trbReceive = new ComponentFactory.Krypton.Toolkit.KryptonTrackBar();
             this.numReceive = new ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown();
-            this.grpRenum = new ComponentFactory.Krypton.Toolkit.KryptonGroupBox();
+            this.grpSend = new ComponentFactory.Krypton.Toolkit.KryptonGroupBox();
             this.trbSend = new ComponentFactory.Krypton.Toolkit.KryptonTrackBar();
             this.numSend = new ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown();
             this.btnOK = new ComponentFactory.Krypton.Toolkit.KryptonButton();
@@ -216,9 +216,9 @@ namespace FENVOZO.UI
             ((System.ComponentModel.ISupportInitialize)(this.kryptonGroupBox1)).BeginInit();
             this.kryptonGroupBox1.Panel.SuspendLayout();
             this.kryptonGroupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.grpRenum)).BeginInit();
-            this.grpRenum.Panel.SuspendLayout();
-            this.grpRenum.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grpSend)).BeginInit();
+            this.grpSend.Panel.SuspendLayout();
+            this.grpSend.SuspendLayout();
             this.SuspendLayout();
             // 
             // kryptonPanel
@@ -226,7 +226,7 @@ namespace FENVOZO.UI
             this.kryptonPanel.Controls.Add(this.kryptonGroupBox3);
             this.kryptonPanel.Controls.Add(this.kryptonGroupBox2);
             this.kryptonPanel.Controls.Add(this.kryptonGroupBox1);
-            this.kryptonPanel.Controls.Add(this.grpRenum);
+            this.kryptonPanel.Controls.Add(this.grpSend);
             this.kryptonPanel.Controls.Add(this.btnOK);
             this.kryptonPanel.Controls.Add(this.btnCancel);
             this.kryptonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -365,17 +365,17 @@ namespace FENVOZO.UI
             0});
             this.numReceive.ValueChanged += new System.EventHandler(this.numReceive_ValueChanged);
             // 
-            // grpRenum
+            // grpSend
             // 
-            this.grpRenum.Location = new System.Drawing.Point(12, 77);
-            this.grpRenum.Name = "grpRenum";
-            this.grpRenum.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.SparklePurpleDarkMode;
-            this.grpRenum.Panel.Controls.Add(this.trbSend);
-            this.grpRenum.Panel.Controls.Add(this.numSend);
-            this.grpRenum.Size = new System.Drawing.Size(315, 64);
-            this.grpRenum.TabIndex = 11;
-            this.grpRenum.Text = "Send Timeout (second)";
-            this.grpRenum.Values.Heading = "Send Timeout (second)";
+            this.grpSend.Location = new System.Drawing.Point(12, 77);
+            this.grpSend.Name = "grpSend";
+            this.grpSend.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.SparklePurpleDarkMode;
+            this.grpSend.Panel.Controls.Add(this.trbSend);
+            this.grpSend.Panel.Controls.Add(this.numSend);
+            this.grpSend.Size = new System.Drawing.Size(315, 64);
+            this.grpSend.TabIndex = 11;
+            this.grpSend.Text = "Send Timeout (second)";
+            this.grpSend.Values.Heading = "Send Timeout (second)";
             // 
             // trbSend
             // 
@@ -462,10 +462,10 @@ namespace FENVOZO.UI
             this.kryptonGroupBox1.Panel.ResumeLayout(false);
             this.kryptonGroupBox1.Panel.PerformLayout();
             this.kryptonGroupBox1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.grpRenum)).EndInit();
-            this.grpRenum.Panel.ResumeLayout(false);
-            this.grpRenum.Panel.PerformLayout();
-            this.grpRenum.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grpSend)).EndInit();
+            this.grpSend.Panel.ResumeLayout(false);
+            this.grpSend.Panel.PerformLayout();
+            this.grpSend.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }

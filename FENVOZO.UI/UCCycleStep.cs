@@ -65,7 +65,7 @@ namespace FENVOZO.UI
         public UCCycleStep(TreeNode cycleDetailNode, CycleDetail cycleDetail, DataInformation dataInformation )
         {
             InitializeComponent();
-            ((DataGridView)dgvStep).RowsDefaultCellStyle.SelectionBackColor = Constants.CellColor.Selected;
+            dgvStep.RowsDefaultCellStyle.SelectionBackColor = Constants.CellColor.Selected;
 
             this.cycleDetailDataSource = cycleDetail;
 
@@ -80,62 +80,62 @@ namespace FENVOZO.UI
 
         private void dgvStep_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // check if step column -> DOT, TEMP, FILTDRY, FILTCMP,...
+            // check if step column
             // (e.ColumnIndex is not the last index - can not access old step) and not ReadOnly cell
             if ( e.RowIndex > -1 && e.ColumnIndex > 0 && 
-                    e.ColumnIndex < ((DataGridView)dgvStep).Columns.Count - 1 &&
-                        ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Style.BackColor != Constants.CellColor.ReadOnly)
+                    e.ColumnIndex < dgvStep.Columns.Count - 1 &&
+                        dgvStep[e.ColumnIndex, e.RowIndex].Style.BackColor != Constants.CellColor.ReadOnly)
             {
                 // read data object
-                StepDetail StepDetailData = ((DataGridView)dgvStep).Rows[e.RowIndex].Tag as StepDetail;
+                StepDetail stepDetailData = dgvStep.Rows[e.RowIndex].Tag as StepDetail;
 
-                // if parent group type is STEP -> toggle raw data software or spin machine
-                if (StepDetailData != null)
+                // if parent group type is Outputs -> toggle the output
+                if (stepDetailData != null)
                 {
-                    if (StepDetailData.GroupParent.StepGroupType == StepGroupType.Outputs)
+                    if (stepDetailData.GroupParent.StepGroupType == StepGroupType.Outputs)
                     {
-                        if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                        if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                         {
-                            ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex] = new DataGridViewTextBoxCell() { Value = null };
-                            var detailValue = StepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                            dgvStep[e.ColumnIndex, e.RowIndex] = new DataGridViewTextBoxCell() { Value = null };
+                            var detailValue = stepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                             detailValue.Value = null;
                         }
                         else
                         {
-                            ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex] = new DataGridViewImageCell() { Value = FENVOZO.UI.Properties.Resources.Light };
-                            var detailValue = StepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                            dgvStep[e.ColumnIndex, e.RowIndex] = new DataGridViewImageCell() { Value = FENVOZO.UI.Properties.Resources.Light };
+                            var detailValue = stepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                             if (detailValue == null)
                             {
                                 detailValue = new StepDetailValue() { StepIndex = e.ColumnIndex };
-                                StepDetailData.Values.Add(detailValue);
+                                stepDetailData.Values.Add(detailValue);
                             }
 
                             detailValue.Value = 1;
                         }
                     }
-                    // else if parent group type is SEQUENCE -> fill cooldow, fill to temp, temperature
-                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
+                    // else if parent group type is SpecialFunctions -> cooldown, fill to temp, heating
+                    else if (stepDetailData.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
                     {
                         DialogResult dlgResult = DialogResult.Cancel;
 
                         // cool down
-                        if (StepDetailData.SortIndex == 1)
+                        if (stepDetailData.SortIndex == 1)
                         {
                             FrmCooldowParameter frmCooldowParameter = Constants.FormParameter.FormCooldowParameter;
                             frmCooldowParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmCooldowParameter.MinimumLevel = int.Parse( ((DataGridView)dgvStep)[e.ColumnIndex, MinFillRow].Value.ToString());
-                                frmCooldowParameter.MaximumLevel = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, FillRow].Value.ToString());
-                                frmCooldowParameter.Temperature = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, CoolDowTempRow].Value.ToString());
-                                frmCooldowParameter.Timeout = ((DataGridView)dgvStep)[e.ColumnIndex, TimeOutRow].Value.ToString();
+                                frmCooldowParameter.MinimumLevel = int.Parse( dgvStep[e.ColumnIndex, MinFillRow].Value.ToString());
+                                frmCooldowParameter.MaximumLevel = int.Parse(dgvStep[e.ColumnIndex, FillRow].Value.ToString());
+                                frmCooldowParameter.Temperature = int.Parse(dgvStep[e.ColumnIndex, CoolDowTempRow].Value.ToString());
+                                frmCooldowParameter.Timeout = dgvStep[e.ColumnIndex, TimeOutRow].Value.ToString();
                             }
                             else // first time
                             {
-                                StepDetail detailFillToTemp = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
-                                StepDetail detailEndTemperature = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
+                                StepDetail detailFillToTemp = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
+                                StepDetail detailEndTemperature = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
 
                                 StepDetailValue valueFillToTemp = detailFillToTemp.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 StepDetailValue valueEndTemperature = detailEndTemperature.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
@@ -164,22 +164,22 @@ namespace FENVOZO.UI
                             }
                         }
                         // fill to temp
-                        else if (StepDetailData.SortIndex == 2)
+                        else if (stepDetailData.SortIndex == 2)
                         {
                             FrmFillToTempParameter frmFillToTempParameter = Constants.FormParameter.FormFillToTempParameter;
                             frmFillToTempParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmFillToTempParameter.Level = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, FillRow].Value.ToString());
-                                frmFillToTempParameter.Temperature = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, FillToTempRow].Value.ToString());
-                                frmFillToTempParameter.Timeout = ((DataGridView)dgvStep)[e.ColumnIndex, TimeOutRow].Value.ToString();
+                                frmFillToTempParameter.Level = int.Parse(dgvStep[e.ColumnIndex, FillRow].Value.ToString());
+                                frmFillToTempParameter.Temperature = int.Parse(dgvStep[e.ColumnIndex, FillToTempRow].Value.ToString());
+                                frmFillToTempParameter.Timeout = dgvStep[e.ColumnIndex, TimeOutRow].Value.ToString();
                             }
                             else // first time
                             {
-                                StepDetail detailCoolDown = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
-                                StepDetail detailEndTemperature = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
+                                StepDetail detailCoolDown = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
+                                StepDetail detailEndTemperature = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
 
                                 StepDetailValue valueCoolDown = detailCoolDown.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 StepDetailValue valueEndTemperature = detailEndTemperature.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
@@ -207,7 +207,7 @@ namespace FENVOZO.UI
                             }
                         }
                         // temperature
-                        else if (StepDetailData.SortIndex == 3)
+                        else if (stepDetailData.SortIndex == 3)
                         {
                             FrmTemperatureParameter frmTemperatureParameter = Constants.FormParameter.FormTemperatureParameter;
                             frmTemperatureParameter.reset();
@@ -216,14 +216,14 @@ namespace FENVOZO.UI
                             frmTemperatureParameter.Text = "Heating Temperature Setting";
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmTemperatureParameter.Temperature = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, EndTempRow].Value.ToString());
+                                frmTemperatureParameter.Temperature = int.Parse(dgvStep[e.ColumnIndex, EndTempRow].Value.ToString());
                             }
                             else // first time
                             {
-                                StepDetail detailCoolDown = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
-                                StepDetail detailFillToTemp = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
+                                StepDetail detailCoolDown = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
+                                StepDetail detailFillToTemp = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
 
                                 StepDetailValue valueCoolDown = detailCoolDown.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 StepDetailValue valueFillToTemp = detailFillToTemp.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
@@ -251,42 +251,42 @@ namespace FENVOZO.UI
 
                         if (dlgResult == DialogResult.OK)
                         {
-                            ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex] = new DataGridViewImageCell() { Value = FENVOZO.UI.Properties.Resources.Light };
-                            StepDetailValue detailValue = StepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                            dgvStep[e.ColumnIndex, e.RowIndex] = new DataGridViewImageCell() { Value = FENVOZO.UI.Properties.Resources.Light };
+                            StepDetailValue detailValue = stepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                             if (detailValue == null)
                             {
                                 detailValue = new StepDetailValue() { StepIndex = e.ColumnIndex };
-                                StepDetailData.Values.Add(detailValue);
+                                stepDetailData.Values.Add(detailValue);
                             }
 
                             detailValue.Value = 1;
                         }
                     }
-                    // else if parent group type is END CONDITION -> level, temperature, time
-                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.EndOfStep)
+                    // else if parent group type is EndOfStep -> level, temperature, time, watchdog
+                    else if (stepDetailData.GroupParent.StepGroupType == StepGroupType.EndOfStep)
                     {
                         // level
-                        if (StepDetailData.SortIndex == 1)
+                        if (stepDetailData.SortIndex == 1)
                         {
                             FrmLevelParameter frmLevelParameter = Constants.FormParameter.FormLevelParameter;
                             frmLevelParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmLevelParameter.Level = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value.ToString());
+                                frmLevelParameter.Level = int.Parse(dgvStep[e.ColumnIndex, e.RowIndex].Value.ToString());
                             }
                             else // first time
                             {
-                                StepDetail detailCoolDown = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
-                                StepDetail detailTemperature = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
+                                StepDetail detailTemperature = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
+                                StepDetail detailTime = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
 
-                                StepDetailValue valueCoolDown = detailCoolDown.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 StepDetailValue valueTemperature = detailTemperature.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                                StepDetailValue valueTime = detailTime.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
 
-                                // if enabled cool down or temp -> special functions only one available
-                                if ((valueCoolDown != null && valueCoolDown.Value != null) ||
-                                        (valueTemperature != null && valueTemperature.Value != null))
+                                // if enabled temperature or time -> only one end step value
+                                if ((valueTemperature != null && valueTemperature.Value != null) ||
+                                        (valueTime != null && valueTime.Value != null))
                                 {
                                     MessageBox.Show("Only one end step value per step.", "Special Function", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     return; // no process select pattern
@@ -299,26 +299,26 @@ namespace FENVOZO.UI
                             }
                         }
                         // temperature
-                        else if (StepDetailData.SortIndex == 2)
+                        else if (stepDetailData.SortIndex == 2)
                         {
                             FrmTemperatureParameter frmTemperatureParameter = Constants.FormParameter.FormTemperatureParameter;
                             frmTemperatureParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmTemperatureParameter.Temperature = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value.ToString());
+                                frmTemperatureParameter.Temperature = int.Parse(dgvStep[e.ColumnIndex, e.RowIndex].Value.ToString());
                             }
                             else // first time
                             {
-                                StepDetail detailCoolDown = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
-                                StepDetail detailTime = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
+                                StepDetail detailLevel = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
+                                StepDetail detailTime = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 3);
 
-                                StepDetailValue valueCoolDown = detailCoolDown.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                                StepDetailValue valueLevel = detailLevel.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 StepDetailValue valueTime = detailTime.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
 
-                                // if enabled cool down or temp -> special functions only one available
-                                if ((valueCoolDown != null && valueCoolDown.Value != null) ||
+                                // if enabled level or time -> only one end step value
+                                if ((valueLevel != null && valueLevel.Value != null) ||
                                         (valueTime != null && valueTime.Value != null))
                                 {
                                     MessageBox.Show("Only one end step value per step.", "Special Function", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -332,26 +332,26 @@ namespace FENVOZO.UI
                             }
                         }
                         // time
-                        else if (StepDetailData.SortIndex == 3)
+                        else if (stepDetailData.SortIndex == 3)
                         {
                             FrmTimeParameter frmTimeParameter = Constants.FormParameter.FormTimeParameter;
                             frmTimeParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmTimeParameter.Time = ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value.ToString();
+                                frmTimeParameter.Time = dgvStep[e.ColumnIndex, e.RowIndex].Value.ToString();
                             }
                             else  // first time
                             {
-                                StepDetail detailCoolDown = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
-                                StepDetail detailTemperature = StepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
+                                StepDetail detailLevel = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 1);
+                                StepDetail detailTemperature = stepDetailData.GroupParent.Details.Single(T => T.SortIndex == 2);
 
-                                StepDetailValue valueCoolDown = detailCoolDown.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                                StepDetailValue valueLevel = detailLevel.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 StepDetailValue valueTemperature = detailTemperature.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
 
-                                // if enabled cool down or temp -> special functions only one available
-                                if ((valueCoolDown != null && valueCoolDown.Value != null) ||
+                                // if enabled level or temperature -> only one end step value
+                                if ((valueLevel != null && valueLevel.Value != null) ||
                                         (valueTemperature != null && valueTemperature.Value != null))
                                 {
                                     MessageBox.Show("Only one end step value per step.", "Special Function", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -364,16 +364,16 @@ namespace FENVOZO.UI
                                 setDetailValue(e.ColumnIndex, e.RowIndex, frmTimeParameter.Time);
                             }
                         }
-                        // dt time
-                        else if (StepDetailData.SortIndex == 4)
+                        // watchdog
+                        else if (stepDetailData.SortIndex == 4)
                         {
                             FrmTimeParameter frmTimeParameter = Constants.FormParameter.FormTimeParameter;
                             frmTimeParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmTimeParameter.Time = ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value.ToString();
+                                frmTimeParameter.Time = dgvStep[e.ColumnIndex, e.RowIndex].Value.ToString();
                             }
 
                             if (frmTimeParameter.ShowDialog() == DialogResult.OK)
@@ -382,18 +382,18 @@ namespace FENVOZO.UI
                             }
                         }
                     }
-                    // else if parent group type is MOTOR -> motor mode, speed
-                    else if (StepDetailData.GroupParent.StepGroupType == StepGroupType.Motor)
+                    // else if parent group type is Motor -> motor mode, speed
+                    else if (stepDetailData.GroupParent.StepGroupType == StepGroupType.Motor)
                     {
                         // motor mode
-                        if (StepDetailData.SortIndex == 1)
+                        if (stepDetailData.SortIndex == 1)
                         {
                             FrmMotorModeSelection frmMotorModeSelection = Constants.FormParameter.FormMotorModeSelection;
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                StepDetailValue detailValue = StepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
+                                StepDetailValue detailValue = stepDetailData.Values.SingleOrDefault(T => T.StepIndex == e.ColumnIndex);
                                 if (detailValue != null)
                                 {
                                     frmMotorModeSelection.bindData(motorModesDataSource, byte.Parse(detailValue.Value.ToString()));
@@ -423,15 +423,15 @@ namespace FENVOZO.UI
                             }
                         }
                         // speed
-                        else if (StepDetailData.SortIndex == 2)
+                        else if (stepDetailData.SortIndex == 2)
                         {
                             FrmSpeedParameter frmSpeedParameter = Constants.FormParameter.FormSpeedParameter;
                             frmSpeedParameter.reset();
 
                             // if not first time
-                            if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value != null)
+                            if (dgvStep[e.ColumnIndex, e.RowIndex].Value != null)
                             {
-                                frmSpeedParameter.Speed = int.Parse(((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value.ToString());
+                                frmSpeedParameter.Speed = int.Parse(dgvStep[e.ColumnIndex, e.RowIndex].Value.ToString());
                             }
 
 
@@ -451,17 +451,17 @@ namespace FENVOZO.UI
             currentColumnIndex = e.ColumnIndex;
             if (e.Button == MouseButtons.Right && e.ColumnIndex > 0 && e.RowIndex > -1)
             {
-                StepDetail StepDetailData = ((DataGridView)dgvStep).Rows[e.RowIndex].Tag as StepDetail;
-                StepGroup StepGroupData = ((DataGridView)dgvStep).Rows[e.RowIndex].Tag as StepGroup;
+                StepDetail stepDetailData = dgvStep.Rows[e.RowIndex].Tag as StepDetail;
+                StepGroup stepGroupData = dgvStep.Rows[e.RowIndex].Tag as StepGroup;
 
-                StepGroupType groupType = (StepDetailData != null) ?
-                                            StepDetailData.GroupParent.StepGroupType :
-                                                StepGroupData.StepGroupType;
+                StepGroupType groupType = (stepDetailData != null) ?
+                                            stepDetailData.GroupParent.StepGroupType :
+                                                stepGroupData.StepGroupType;
 
                 // select row 
-                ((DataGridView)dgvStep).Rows[e.RowIndex].Selected = true;
+                dgvStep.Rows[e.RowIndex].Selected = true;
                 // context menu
-                ((DataGridView)dgvStep).ContextMenuStrip = cmsMenu;
+                dgvStep.ContextMenuStrip = cmsMenu;
 
                 // default enable
                 insertStepToolStripMenuItem.Enabled = true;
@@ -471,7 +471,7 @@ namespace FENVOZO.UI
                 copyStepToolStripMenuItem.Enabled = true;
                 pasteStepToolStripMenuItem.Enabled = true;
 
-                if (e.ColumnIndex == ((DataGridView)dgvStep).Columns.Count - 1)
+                if (e.ColumnIndex == dgvStep.Columns.Count - 1)
                 {
                     editCellToolStripMenuItem.Enabled = false;
                     clearCellToolStripMenuItem.Enabled = false;
@@ -479,19 +479,19 @@ namespace FENVOZO.UI
                     copyStepToolStripMenuItem.Enabled = false;
                 }
                 
-                if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Style.BackColor == Constants.CellColor.ReadOnly ||
+                if (dgvStep[e.ColumnIndex, e.RowIndex].Style.BackColor == Constants.CellColor.ReadOnly ||
                         groupType == StepGroupType.Others)
                 {
                     editCellToolStripMenuItem.Enabled = false;
                     clearCellToolStripMenuItem.Enabled = false;
                 }
 
-                if (((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex].Value == null)
+                if (dgvStep[e.ColumnIndex, e.RowIndex].Value == null)
                 {
                     clearCellToolStripMenuItem.Enabled = false;
                 }
 
-                if (groupType == StepGroupType.Outputs && ((DataGridView)dgvStep)[e.ColumnIndex, e.RowIndex] is DataGridViewImageCell)
+                if (groupType == StepGroupType.Outputs && dgvStep[e.ColumnIndex, e.RowIndex] is DataGridViewImageCell)
                 {
                     editCellToolStripMenuItem.Enabled = false;
                 }
@@ -505,7 +505,7 @@ namespace FENVOZO.UI
                 {
                     if (disabledSteps != null && 
                             disabledSteps.Contains(currentColumnIndex) &&
-                                currentColumnIndex != ((DataGridView)dgvStep).Columns.Count - 1)
+                                currentColumnIndex != dgvStep.Columns.Count - 1)
                     {
                         insertStepToolStripMenuItem.Enabled = false;
                         deleteStepToolStripMenuItem.Enabled = false;
@@ -518,20 +518,20 @@ namespace FENVOZO.UI
             }
             else
             {
-                ((DataGridView)dgvStep).ContextMenuStrip = null;
+                dgvStep.ContextMenuStrip = null;
             }
         }
 
         private void dgvStep_KeyUp(object sender, KeyEventArgs e)
         {
-            currentColumnIndex = ((DataGridView)dgvStep).CurrentCell.ColumnIndex;
-            currentRowIndex = ((DataGridView)dgvStep).CurrentCell.RowIndex;
+            currentColumnIndex = dgvStep.CurrentCell.ColumnIndex;
+            currentRowIndex = dgvStep.CurrentCell.RowIndex;
 
             Console.WriteLine(e.Control.ToString() + ":" + e.KeyData.ToString());
 
             if (cycleDetailDataSource.GroupParent.CycleType == CycleType.Unroll &&
                     disabledSteps != null && disabledSteps.Contains(currentColumnIndex) &&
-                        currentColumnIndex != ((DataGridView)dgvStep).Columns.Count - 1)
+                        currentColumnIndex != dgvStep.Columns.Count - 1)
             {
                 return;
             }
@@ -600,7 +600,7 @@ namespace FENVOZO.UI
         {
             this.motorModesDataSource = motorModes;
 
-            if (((DataGridView)dgvStep).RowCount > 0)
+            if (dgvStep.RowCount > 0)
                 return;
 
             StepInformation stepInformationDataSource = cycleDetailDataSource.StepInformation;
@@ -608,7 +608,7 @@ namespace FENVOZO.UI
 
             List<DataGridViewColumn> lstDataColumns = new List<DataGridViewColumn>();
 
-            ((Control)dgvStep).SuspendLayout();
+            dgvStep.SuspendLayout();
             {
                 // create fixed first column
                 dgvNewColumn = new DataGridViewColumn();
@@ -617,7 +617,7 @@ namespace FENVOZO.UI
                 dgvNewColumn.Frozen = true;
                 dgvNewColumn.DefaultCellStyle.BackColor = Constants.CellColor.ReadOnly;
 
-                ((DataGridView)dgvStep).Columns.Add(dgvNewColumn);
+                dgvStep.Columns.Add(dgvNewColumn);
 
                 // Create columns for steps
                 for (int stepIndex = 0; stepIndex < cycleDetailDataSource.StepCount; stepIndex++)
@@ -627,14 +627,14 @@ namespace FENVOZO.UI
                     dgvNewColumn.Width = 60;
                     dgvNewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-                    ((DataGridView)dgvStep).Columns.Add(dgvNewColumn);
+                    dgvStep.Columns.Add(dgvNewColumn);
                 }
 
                 // Create last column for unit
                 dgvNewColumn = new DataGridViewColumn();
                 dgvNewColumn.HeaderText = "Unit";
                 dgvNewColumn.Width = 50;
-                ((DataGridView)dgvStep).Columns.Add(dgvNewColumn);
+                dgvStep.Columns.Add(dgvNewColumn);
 
                 // declare known object
                 DataGridViewRow dgvNewRow = null;
@@ -695,15 +695,15 @@ namespace FENVOZO.UI
                         dgvNewRow.Tag = stepDetailProperty;
                     }
                 }
-                ((DataGridView)dgvStep).Rows.AddRange(lstDataRows.ToArray());
+                dgvStep.Rows.AddRange(lstDataRows.ToArray());
             }
-            ((Control)dgvStep).ResumeLayout();
+            dgvStep.ResumeLayout();
         }
 
         private DataGridViewRow createNewRow(bool isGroup)
         {
             DataGridViewRow dgvRow = new DataGridViewRow();
-            for (int i = 0; i < ((DataGridView)dgvStep).Columns.Count; i++)
+            for (int i = 0; i < dgvStep.Columns.Count; i++)
             {
                 dgvRow.Cells.Add(new DataGridViewTextBoxCell());
                 dgvRow.Cells[i].Value = null;
@@ -734,7 +734,7 @@ namespace FENVOZO.UI
 
         private void setDetailValue(int columnIndex, int rowIndex, Object value)
         {
-            StepDetail detailData = ((DataGridView)dgvStep).Rows[rowIndex].Tag as StepDetail;
+            StepDetail detailData = dgvStep.Rows[rowIndex].Tag as StepDetail;
 
             StepDetailValue stepDetailValue = detailData.Values.SingleOrDefault(T => T.StepIndex == columnIndex);
             if (stepDetailValue == null)
@@ -744,13 +744,13 @@ namespace FENVOZO.UI
             }
 
             // fill to temp with null value
-            if (value == null && ((DataGridView)dgvStep)[columnIndex, rowIndex] is DataGridViewImageCell)
+            if (value == null && dgvStep[columnIndex, rowIndex] is DataGridViewImageCell)
             {
-                ((DataGridView)dgvStep)[columnIndex, rowIndex] = new DataGridViewTextBoxCell() { Value = null };
+                dgvStep[columnIndex, rowIndex] = new DataGridViewTextBoxCell() { Value = null };
             }
             else
             {
-                ((DataGridView)dgvStep)[columnIndex, rowIndex].Value = value;
+                dgvStep[columnIndex, rowIndex].Value = value;
             }
 
             stepDetailValue.Value = value;
@@ -758,7 +758,7 @@ namespace FENVOZO.UI
 
         private void setDetailValue(int columnIndex, int rowIndex, Object value, string displayText)
         {
-            StepDetail detailData = ((DataGridView)dgvStep).Rows[rowIndex].Tag as StepDetail;
+            StepDetail detailData = dgvStep.Rows[rowIndex].Tag as StepDetail;
 
             StepDetailValue stepDetailValue = detailData.Values.SingleOrDefault(T => T.StepIndex == columnIndex);
             if (stepDetailValue == null)
@@ -768,24 +768,23 @@ namespace FENVOZO.UI
             }
 
             stepDetailValue.Value = value;
-            ((DataGridView)dgvStep)[columnIndex, rowIndex].Value = displayText;
+            dgvStep[columnIndex, rowIndex].Value = displayText;
         }
 
         private void refreshHeaderGrid()
         {
-            for (int i = 1; i < ((DataGridView)dgvStep).Columns.Count - 1; i++)
+            for (int i = 1; i < dgvStep.Columns.Count - 1; i++)
             {
-                ((DataGridView)dgvStep).Columns[i].HeaderText = ((DataGridView)dgvStep).Columns[i].Index.ToString();
+                dgvStep.Columns[i].HeaderText = dgvStep.Columns[i].Index.ToString();
             }
 
             // cycle name
             cycleDetailNode.Text = cycleDetailDataSource.CycleName;
-            ((DataGridView)dgvStep).Columns[0].HeaderText = cycleDetailDataSource.CycleName;
+            dgvStep.Columns[0].HeaderText = cycleDetailDataSource.CycleName;
         }
 
-        private bool isMaxAvilableStepAndRecal()
+        private bool isMaxAvailableStepAndRecalculate()
         {
-            DataInformation dataInformation = this.dataInformation;
             ConfigInformation configInformation = dataInformation.ConfigurationInformation;
 
             short m_totalStep = 0;
@@ -822,13 +821,13 @@ namespace FENVOZO.UI
             {
                 if (disabledSteps != null)
                 {
-                    foreach (DataGridViewRow rowData in ((DataGridView)dgvStep).Rows)
+                    foreach (DataGridViewRow rowData in dgvStep.Rows)
                     {
                         for (int index = disabledSteps.Min(); index <= disabledSteps.Max(); index++)
                         {
                             if (disabledSteps.Contains(index) && 
-                                    ((DataGridView)dgvStep).ColumnCount - 1 >= index &&
-                                        index != ((DataGridView)dgvStep).Columns.Count - 1)
+                                    dgvStep.ColumnCount - 1 >= index &&
+                                        index != dgvStep.Columns.Count - 1)
                             {
                                 rowData.Cells[index].Style.BackColor = Constants.CellColor.ReadOnly;
                             }
@@ -846,11 +845,11 @@ namespace FENVOZO.UI
         {
             if (cycleDetailDataSource.GroupParent.CycleType == CycleType.Unroll)
             {
-                int maxStep = ((DataGridView)dgvStep).Columns.Count - 2;
+                int maxStep = dgvStep.Columns.Count - 2;
                 if (maxStep > 6)
                     maxStep = 6;
 
-                foreach (DataGridViewRow rowData in ((DataGridView)dgvStep).Rows)
+                foreach (DataGridViewRow rowData in dgvStep.Rows)
                 {
                     StepDetail detailData = rowData.Tag as StepDetail;
                     if (detailData != null)
@@ -872,10 +871,10 @@ namespace FENVOZO.UI
         {
             if (currentColumnIndex > 0)
             {
-                if (isMaxAvilableStepAndRecal() == false)
+                if (isMaxAvailableStepAndRecalculate() == false)
                 {
                     // source index
-                    int sourceColumnIndex = (currentColumnIndex == ((DataGridView)dgvStep).Columns.Count - 1) ? currentColumnIndex - 1 : currentColumnIndex + 1;
+                    int sourceColumnIndex = (currentColumnIndex == dgvStep.Columns.Count - 1) ? currentColumnIndex - 1 : currentColumnIndex + 1;
 
                     // create column
                     DataGridViewColumn m_dgvNewColumn = new DataGridViewTextBoxColumn();
@@ -884,12 +883,12 @@ namespace FENVOZO.UI
                     m_dgvNewColumn.Width = 60;
                     m_dgvNewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     
-                    ((DataGridView)dgvStep).Columns.Insert(currentColumnIndex, m_dgvNewColumn);
+                    dgvStep.Columns.Insert(currentColumnIndex, m_dgvNewColumn);
 
                     // clone color from prev
-                    for (byte rowIndex = 0; rowIndex < ((DataGridView)dgvStep).Rows.Count; rowIndex++)
+                    for (byte rowIndex = 0; rowIndex < dgvStep.Rows.Count; rowIndex++)
                     {
-                        ((DataGridView)dgvStep)[m_dgvNewColumn.Index, rowIndex].Style.BackColor = ((DataGridView)dgvStep)[sourceColumnIndex, rowIndex].Style.BackColor;
+                        dgvStep[m_dgvNewColumn.Index, rowIndex].Style.BackColor = dgvStep[sourceColumnIndex, rowIndex].Style.BackColor;
                     }
 
                     // next current column <<
@@ -926,10 +925,10 @@ namespace FENVOZO.UI
 
         private void deleteStep()
         {
-            if (currentColumnIndex > 0 && currentColumnIndex < ((DataGridView)dgvStep).Columns.Count - 1)
+            if (currentColumnIndex > 0 && currentColumnIndex < dgvStep.Columns.Count - 1)
             {
                 // remove column
-                ((DataGridView)dgvStep).Columns.RemoveAt(currentColumnIndex);
+                dgvStep.Columns.RemoveAt(currentColumnIndex);
 
                 cycleDetailDataSource.StepCount = cycleDetailDataSource.StepCount - 1;
 
@@ -955,7 +954,7 @@ namespace FENVOZO.UI
                 // refresh header column
                 refreshHeaderGrid();
 
-                isMaxAvilableStepAndRecal();
+                isMaxAvailableStepAndRecalculate();
                 if (StepCountChanged != null)
                     StepCountChanged.Invoke(this, new EventArgs());
             }
@@ -963,7 +962,7 @@ namespace FENVOZO.UI
 
         private void copyStep()
         {
-            if (currentColumnIndex > 0 && currentColumnIndex < ((DataGridView)dgvStep).Columns.Count - 1)
+            if (currentColumnIndex > 0 && currentColumnIndex < dgvStep.Columns.Count - 1)
             {
                 columnIndexCopied = currentColumnIndex;
             }
@@ -977,7 +976,7 @@ namespace FENVOZO.UI
         {
             if (columnIndexCopied > 0 && currentColumnIndex > 0)
             {
-                if (isMaxAvilableStepAndRecal() == false)
+                if (isMaxAvailableStepAndRecalculate() == false)
                 {
                     // create column
                     DataGridViewTextBoxColumn m_dgvNewColumn = new DataGridViewTextBoxColumn();
@@ -986,7 +985,7 @@ namespace FENVOZO.UI
                     m_dgvNewColumn.Width = 60;
                     m_dgvNewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-                    ((DataGridView)dgvStep).Columns.Insert(currentColumnIndex, m_dgvNewColumn);
+                    dgvStep.Columns.Insert(currentColumnIndex, m_dgvNewColumn);
 
                     cycleDetailDataSource.StepCount = cycleDetailDataSource.StepCount + 1;
 
@@ -1029,23 +1028,23 @@ namespace FENVOZO.UI
                     }
 
                     // clone cells from copied column
-                    for (byte rowIndex = 0; rowIndex < ((DataGridView)dgvStep).Rows.Count; rowIndex++)
+                    for (byte rowIndex = 0; rowIndex < dgvStep.Rows.Count; rowIndex++)
                     {
                         DataGridViewCell dgvCell = null;
-                        if (((DataGridView)dgvStep)[columnIndexCopied, rowIndex] is DataGridViewImageCell)
+                        if (dgvStep[columnIndexCopied, rowIndex] is DataGridViewImageCell)
                         {
                             dgvCell = new DataGridViewImageCell();
-                            dgvCell.Value = ((DataGridView)dgvStep)[columnIndexCopied, rowIndex].Value;
+                            dgvCell.Value = dgvStep[columnIndexCopied, rowIndex].Value;
                         }
                         else
                         {
                             dgvCell = new DataGridViewTextBoxCell();
-                            dgvCell.Value = ((DataGridView)dgvStep)[columnIndexCopied, rowIndex].Value;
+                            dgvCell.Value = dgvStep[columnIndexCopied, rowIndex].Value;
                         }
 
-                        dgvCell.Style.BackColor = ((DataGridView)dgvStep)[columnIndexCopied, rowIndex].Style.BackColor;
+                        dgvCell.Style.BackColor = dgvStep[columnIndexCopied, rowIndex].Style.BackColor;
 
-                        ((DataGridView)dgvStep)[m_dgvNewColumn.Index, rowIndex] = dgvCell;
+                        dgvStep[m_dgvNewColumn.Index, rowIndex] = dgvCell;
                     }
 
                     // refresh header column
@@ -1069,11 +1068,11 @@ namespace FENVOZO.UI
 
         private void clearCell()
         {
-            StepDetail StepDetailData = ((DataGridView)dgvStep).Rows[currentRowIndex].Tag as StepDetail;
+            StepDetail stepDetailData = dgvStep.Rows[currentRowIndex].Tag as StepDetail;
 
             // bypass group rows, settings, name and unit columns
-            if (StepDetailData == null || StepDetailData.GroupParent.StepGroupType == StepGroupType.Others ||
-                    currentColumnIndex < 1 || currentColumnIndex == ((DataGridView)dgvStep).Columns.Count - 1)
+            if (stepDetailData == null || stepDetailData.GroupParent.StepGroupType == StepGroupType.Others ||
+                    currentColumnIndex < 1 || currentColumnIndex == dgvStep.Columns.Count - 1)
             {
                 return;
             }
@@ -1081,10 +1080,10 @@ namespace FENVOZO.UI
             setDetailValue(currentColumnIndex, currentRowIndex, null);
 
             // reset fill to temp, etc
-            if (StepDetailData.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
+            if (stepDetailData.GroupParent.StepGroupType == StepGroupType.SpecialFunctions)
             {
                 // cool down
-                if (StepDetailData.SortIndex == 1)
+                if (stepDetailData.SortIndex == 1)
                 {
                     setDetailValue(currentColumnIndex, MinFillRow, null);
                     setDetailValue(currentColumnIndex, FillRow, null);
@@ -1092,14 +1091,14 @@ namespace FENVOZO.UI
                     setDetailValue(currentColumnIndex, TimeOutRow, null);
                 }
                 // fill to temp
-                else if (StepDetailData.SortIndex == 2)
+                else if (stepDetailData.SortIndex == 2)
                 {
                     setDetailValue(currentColumnIndex, FillRow, null);
                     setDetailValue(currentColumnIndex, FillToTempRow, null);
                     setDetailValue(currentColumnIndex, TimeOutRow, null);
                 }
                 // temperature
-                else if (StepDetailData.SortIndex == 3)
+                else if (stepDetailData.SortIndex == 3)
                 {
                     setDetailValue(currentColumnIndex, FillToTempRow, null);
                 }

@@ -82,7 +82,7 @@ namespace FENVOZO.UI
             this.kryptonLabel3 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.kryptonLabel2 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.kryptonLabel1 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.txtAvailabelStep = new System.Windows.Forms.TextBox();
+            this.txtAvailableStep = new System.Windows.Forms.TextBox();
             this.txtWorkingHours = new System.Windows.Forms.TextBox();
             this.kryptonLabel9 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.kryptonLabel10 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
@@ -700,7 +700,7 @@ namespace FENVOZO.UI
             this.tableLayoutPanel1.Controls.Add(this.kryptonLabel3, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.kryptonLabel2, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.kryptonLabel1, 0, 0);
-            this.tableLayoutPanel1.Controls.Add(this.txtAvailabelStep, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.txtAvailableStep, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.txtWorkingHours, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.kryptonLabel9, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.kryptonLabel10, 2, 1);
@@ -881,14 +881,14 @@ namespace FENVOZO.UI
             this.kryptonLabel1.TabIndex = 2;
             this.kryptonLabel1.Values.Text = "Available Step :";
             // 
-            // txtAvailabelStep
+            // txtAvailableStep
             // 
-            this.txtAvailabelStep.BackColor = System.Drawing.Color.White;
-            this.txtAvailabelStep.Location = new System.Drawing.Point(179, 3);
-            this.txtAvailabelStep.Name = "txtAvailabelStep";
-            this.txtAvailabelStep.ReadOnly = true;
-            this.txtAvailabelStep.Size = new System.Drawing.Size(100, 20);
-            this.txtAvailabelStep.TabIndex = 0;
+            this.txtAvailableStep.BackColor = System.Drawing.Color.White;
+            this.txtAvailableStep.Location = new System.Drawing.Point(179, 3);
+            this.txtAvailableStep.Name = "txtAvailableStep";
+            this.txtAvailableStep.ReadOnly = true;
+            this.txtAvailableStep.Size = new System.Drawing.Size(100, 20);
+            this.txtAvailableStep.TabIndex = 0;
             // 
             // txtWorkingHours
             // 
@@ -1253,7 +1253,7 @@ namespace FENVOZO.UI
         private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel3;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel2;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel1;
-        private System.Windows.Forms.TextBox txtAvailabelStep;
+        private System.Windows.Forms.TextBox txtAvailableStep;
         private ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown numSpinSafetyTime;
         private ComponentFactory.Krypton.Toolkit.KryptonCheckBox chkMachineEnable;
         private ComponentFactory.Krypton.Toolkit.KryptonComboBox cmbLanguage;

@@ -61,8 +61,8 @@ namespace FENVOZO.UI
                 splMain.FixedPanel = FixedPanel.Panel1;
                 splMain.IsSplitterFixed = true;
                 widthProgram = hdgProgram.Width;
-                splMain.Panel1MinSize = MAX_PROGRAM;
-                splMain.SplitterDistance = MAX_PROGRAM;
+                splMain.Panel1MinSize = 30;
+                splMain.SplitterDistance = 30;
                 hdgProgram.HeaderPositionPrimary = ComponentFactory.Krypton.Toolkit.VisualOrientation.Right;
                 btnProgramCollapseExpand.Edge = ComponentFactory.Krypton.Toolkit.PaletteRelativeEdgeAlign.Near;
             }
@@ -89,8 +89,8 @@ namespace FENVOZO.UI
                 splBody.FixedPanel = FixedPanel.Panel2;
                 splBody.IsSplitterFixed = true;
                 heightUpDown = hdgLog.Height;
-                splBody.Panel2MinSize = MAX_PROGRAM;
-                splBody.SplitterDistance = splBody.Height - MAX_PROGRAM;               
+                splBody.Panel2MinSize = 30;
+                splBody.SplitterDistance = splBody.Height - 30;               
             }
             else
             {
@@ -113,8 +113,8 @@ namespace FENVOZO.UI
                 splConfig.FixedPanel = FixedPanel.Panel1;
                 splConfig.IsSplitterFixed = true;
                 widthCycle = hdgCycle.Width;
-                splConfig.Panel1MinSize = MAX_PROGRAM;
-                splConfig.SplitterDistance = MAX_PROGRAM;
+                splConfig.Panel1MinSize = 30;
+                splConfig.SplitterDistance = 30;
                 hdgCycle.HeaderPositionPrimary = ComponentFactory.Krypton.Toolkit.VisualOrientation.Right;
                 btnCycleCollapseExpand.Edge = ComponentFactory.Krypton.Toolkit.PaletteRelativeEdgeAlign.Near;
             }
@@ -233,7 +233,7 @@ namespace FENVOZO.UI
         private void m_ucCycleStep_StepCountChanged(object sender, EventArgs e)
         {
             DataInformation m_dataInfo = this.Tag as DataInformation;
-            txtAvailabelStep.Text = m_dataInfo.ConfigurationInformation.AvailableStep.ToString();
+            txtAvailableStep.Text = m_dataInfo.ConfigurationInformation.AvailableStep.ToString();
         }
 
         private void trvCycle_DragOver(object sender, DragEventArgs e)
@@ -410,9 +410,9 @@ namespace FENVOZO.UI
                 MotorMode motor = dgvMotorMode.Rows[e.RowIndex].DataBoundItem as MotorMode;
                 FrmMotorParameter parameterForm = Constants.FormParameter.FormMotorParameter;
                 parameterForm.reset();
-                parameterForm.TimeForward = motor.Forward == null ? (int?)null : (int)motor.Forward;
-                parameterForm.TimePause = motor.Pause == null ? (int?)null : (int)motor.Pause;
-                parameterForm.TimeRevert = motor.Revert == null ? (int?)null : (int)motor.Revert;
+                parameterForm.TimeForward = motor.Forward;
+                parameterForm.TimePause = motor.Pause;
+                parameterForm.TimeRevert = motor.Revert;
 
                 if (parameterForm.ShowDialog() == DialogResult.OK)
                 {
@@ -629,11 +629,11 @@ namespace FENVOZO.UI
             }
         }
         
-        private void loadProgram(List<ProgramInformation> programInfoes)
+        private void loadProgram(List<ProgramInformation> programInformations)
         {
             trvProgram.Nodes.Clear();
 
-            foreach (ProgramInformation programInfo in programInfoes)
+            foreach (ProgramInformation programInfo in programInformations)
             {
                 TreeNode programNode = new TreeNode(programInfo.Name);
                 programNode.Tag = programInfo;
@@ -677,13 +677,13 @@ namespace FENVOZO.UI
 
         private void loadConfig(ConfigInformation configInfo)
         {
-            this.txtAvailabelStep.Text = configInfo.AvailableStep.ToString();
+            this.txtAvailableStep.Text = configInfo.AvailableStep.ToString();
             this.txtNumOfOutputs.Text = configInfo.NumberOfOutputs.ToString();
             this.txtTotalProgram.Text = configInfo.TotalProgram.ToString();
             this.txtPartialProgram.Text = configInfo.PartialProgram.ToString();
             this.txtWorkingHours.Text = configInfo.WorkingHours.ToString();
             this.cmbLanguage.SelectedIndex = configInfo.Language;
-            this.cmbTemperature.SelectedIndex = configInfo.Temperature == MAX_CYCLE ? 0 : 1;
+            this.cmbTemperature.SelectedIndex = configInfo.Temperature == 99 ? 0 : 1;
             this.numMaxLevel.Value = configInfo.MaximumLevel;
             this.numMinLevel.Value = configInfo.MinimumLevel;
             this.chkAdvanceEnable.Checked = configInfo.AdvanceEnable;
@@ -807,13 +807,13 @@ namespace FENVOZO.UI
         {
             DataInformation dataInfo = this.Tag as DataInformation;
             ConfigInformation configInfo = dataInfo.ConfigurationInformation;
-            configInfo.AvailableStep = Convert.ToInt16(txtAvailabelStep.Text);
+            configInfo.AvailableStep = Convert.ToInt16(txtAvailableStep.Text);
             configInfo.NumberOfOutputs = Convert.ToInt16(txtNumOfOutputs.Text);
             configInfo.TotalProgram = Convert.ToInt16(txtTotalProgram.Text);
             configInfo.PartialProgram = Convert.ToInt16(txtPartialProgram.Text);
             configInfo.WorkingHours = Convert.ToInt16(txtWorkingHours.Text);            
             configInfo.Language = Convert.ToByte(cmbLanguage.SelectedIndex);
-            configInfo.Temperature = Convert.ToByte(cmbTemperature.SelectedIndex == 0 ? MAX_CYCLE : 102);
+            configInfo.Temperature = Convert.ToByte(cmbTemperature.SelectedIndex == 0 ? 99 : 102);
             configInfo.MaximumLevel = Convert.ToByte(numMaxLevel.Value);
             configInfo.MinimumLevel = Convert.ToByte(numMinLevel.Value);
             configInfo.AdvanceEnable = chkAdvanceEnable.Checked;
@@ -837,7 +837,7 @@ namespace FENVOZO.UI
 
         private int getNewCycleIndex(CycleGroup cycleGroup)
         {
-            if (!isMaxAvilableStepAndRecal())
+            if (!isMaxAvailableStep())
             {
                 int m_newIndex = 1;
                 int m_maxIndex = MAX_CYCLE + 1;
@@ -872,7 +872,7 @@ namespace FENVOZO.UI
         {
             int m_newIndex = 1;
             DataInformation dataInfo = this.Tag as DataInformation;
-            int m_maxIndex = 31;
+            int m_maxIndex = MAX_PROGRAM + 1;
             if(dataInfo.ProgramInformations.Count > 0)
             {
                 m_newIndex = 1;
@@ -894,7 +894,7 @@ namespace FENVOZO.UI
             return m_newIndex;
         }
 
-        private bool isMaxAvilableStepAndRecal()
+        private bool isMaxAvailableStep()
         {
             DataInformation dataInfo = this.Tag as DataInformation;
 
@@ -1273,9 +1273,9 @@ namespace FENVOZO.UI
             MotorMode motor = dgvMotorMode.Rows[selectedMotorRowIndex].DataBoundItem as MotorMode;
             FrmMotorParameter parameterForm = Constants.FormParameter.FormMotorParameter;
             parameterForm.reset();
-            parameterForm.TimeForward = motor.Forward == null ? (int?)null : (int)motor.Forward;
-            parameterForm.TimePause = motor.Pause == null ? (int?)null : (int)motor.Pause;
-            parameterForm.TimeRevert = motor.Revert == null ? (int?)null : (int)motor.Revert;
+            parameterForm.TimeForward = motor.Forward;
+            parameterForm.TimePause = motor.Pause;
+            parameterForm.TimeRevert = motor.Revert;
 
             if (parameterForm.ShowDialog() == DialogResult.OK)
             {

@@ -319,7 +319,7 @@ namespace FENVOZO.Desktop.Tests
                 Assert.Null(value(cycle, StepInformation.StepGroupType.Motor, 0, 1));
 
                 // insert a step before step 1: its values move to step 2, one step less is available
-                TextBox available = Gui.Field<TextBox>(editor, "txtAvailabelStep");
+                TextBox available = Gui.Field<TextBox>(editor, "txtAvailableStep");
                 cellMenu(step, 1, 26, "insertStepToolStripMenuItem");
                 Assert.Equal(2, cycle.StepCount);
                 Assert.Equal("349", available.Text);
