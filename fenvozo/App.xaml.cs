@@ -30,7 +30,7 @@ namespace fenvozo
         public static string _companyName;
         public static string _userName;
         public static bool _loggedIn;
-        public static bool _annoucement;
+        public static bool _announcement;
         public static string _logo;
         public static CompanyItem _CompanyItem;
 
@@ -50,7 +50,7 @@ namespace fenvozo
             _companyName = FENVOZOStorage.GetCompanyName();
             _userName = FENVOZOStorage.GetUserName();
             _authToken = FENVOZOStorage.GetAuthenticationToken();
-            bool.TryParse(FENVOZOStorage.GetAnnouncement(), out _annoucement);
+            bool.TryParse(FENVOZOStorage.GetAnnouncement(), out _announcement);
             _loggedIn = !string.IsNullOrEmpty(_authToken);
 
             MainPage = new MainPage();

@@ -93,7 +93,7 @@ namespace fenvozo
 
             _launched = false;
 
-            if (ContentType.Contains("DrarodoriMediaPlayer"))
+            if (ContentType.Contains("MediaPlayer"))
             {
                 if (FormatType.Contains("RAW PDF"))
                 {
@@ -236,7 +236,7 @@ namespace fenvozo
 
             _launched = false;
 
-            if (ContentType.Contains("DrarodoriMediaPlayer"))
+            if (ContentType.Contains("MediaPlayer"))
             {
                 if (FormatType.Contains("RAW PDF"))
                 {

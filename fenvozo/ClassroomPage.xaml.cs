@@ -125,7 +125,7 @@ namespace fenvozo
 
             if (contentFormat.Contains("RAW ") || contentFormat.Trim() == "SCORM")
             {
-                contentFormat = "DrarodoriMediaPlayer|" + contentFormat;
+                contentFormat = "MediaPlayer|" + contentFormat;
             }
             else
             {

@@ -146,7 +146,7 @@ namespace fenvozo
             App._debugInfo += "AppMode: " + App._AppMode + "</br>";
             App._debugInfo += "RestUrl: " + App._RestUrl + "</br>";
             App._debugInfo += "PlayerUrl: " + App._PlyrUrl + "</br>";
-            App._debugInfo += "Announcement: " + App._annoucement.ToString() + "</br>";
+            App._debugInfo += "Announcement: " + App._announcement.ToString() + "</br>";
             App._debugInfo += "</br></br>";
 
             return successfulRegister;

@@ -25,7 +25,7 @@ namespace fenvozo
                 new HomeMenuItem { Id = MenuItemType.Certificates, Title = "Certificates" },
                 new HomeMenuItem { Id = MenuItemType.Resources, Title = "Resources" }
             };
-            if (App._annoucement)
+            if (App._announcement)
             {
                 menuItems.Add(new HomeMenuItem { Id = MenuItemType.Announcements, Title = "Announcements" });
             }

@@ -364,11 +364,11 @@ namespace fenvozo
                     App._debugInfo += "RefreshContentClassroomItemDataAsync:Good " + uri.ToString() + " </br> - Content: " + _content + " </br></br>";
                 }
 
-                string wordNoteCourseURL = string.Format("WorkNoteCourse?authenticationToken=" + App._authToken + "&workNoteId=" + workNoteID, string.Empty);
-                string wordNoteCourseContent = await RestQuery(wordNoteCourseURL);
-                var wordNoteCourseJson = Newtonsoft.Json.Linq.JArray.Parse(wordNoteCourseContent)[0];
-                var wordNoteCourseJson2 = Newtonsoft.Json.Linq.JObject.Parse(wordNoteCourseJson.ToString());
-                Newtonsoft.Json.Linq.JArray contentItemsJson = Newtonsoft.Json.Linq.JArray.Parse(wordNoteCourseJson2["contentItems"].ToString());
+                string workNoteCourseURL = string.Format("WorkNoteCourse?authenticationToken=" + App._authToken + "&workNoteId=" + workNoteID, string.Empty);
+                string workNoteCourseContent = await RestQuery(workNoteCourseURL);
+                var workNoteCourseJson = Newtonsoft.Json.Linq.JArray.Parse(workNoteCourseContent)[0];
+                var workNoteCourseObject = Newtonsoft.Json.Linq.JObject.Parse(workNoteCourseJson.ToString());
+                Newtonsoft.Json.Linq.JArray contentItemsJson = Newtonsoft.Json.Linq.JArray.Parse(workNoteCourseObject["contentItems"].ToString());
 
                 string contentURL = string.Format(string.Format("Content?authenticationToken={0}&courseId={1}", App._authToken, contentItemsJson[0]["courseID"]), string.Empty);
                 string contentResult = await RestQuery(contentURL);
@@ -488,8 +488,8 @@ namespace fenvozo
                 string _content = await RestQuery(uri.ToString());        
                 CompanyItem = JsonSerializer.Deserialize<CompanyItem>(_content);
 
-                var uri2 = string.Format("Announcement?authenticationToken=" + App._authToken, string.Empty);
-                string _checkAnnouncement = await RestQuery(uri2.ToString());
+                var announcementUri = string.Format("Announcement?authenticationToken=" + App._authToken, string.Empty);
+                string _checkAnnouncement = await RestQuery(announcementUri.ToString());
                 bool.TryParse(_checkAnnouncement, out bool _hasAnAnnouncement);
                 CompanyItem.announcements = _hasAnAnnouncement;
 
@@ -516,8 +516,8 @@ namespace fenvozo
 
                 if (!string.IsNullOrEmpty(_content))
                 {
-                    int map = (_content.IndexOf(",\"companyID\":")) - (_content.IndexOf("\"announcement\":") + 16);
-                    _announcement = _content.Substring(_content.IndexOf("\"announcement\":") + 16, map);
+                    int announcementLength = (_content.IndexOf(",\"companyID\":")) - (_content.IndexOf("\"announcement\":") + 16);
+                    _announcement = _content.Substring(_content.IndexOf("\"announcement\":") + 16, announcementLength);
                     _announcement = _announcement.Replace("\\n\"", "");
                     _announcement = _announcement.Replace("\\n", "");
                     _announcement = _announcement.Replace("\\", "");

@@ -4,7 +4,7 @@ namespace fenvozo.Services
 {
     /// <summary>
     /// The app's values kept between runs, in the application's properties. A call that passes
-    /// true saves them now. The announcement flag is App._annoucement's store.
+    /// true saves them now. The announcement flag is App._announcement's store.
     /// </summary>
     public class FENVOZOStorage
     {
@@ -20,12 +20,12 @@ namespace fenvozo.Services
         public void SetCompanyName(string value, bool save = false) { set("CompanyName", value, save); }
         public void SetUserName(string value, bool save = false) { set("UserName", value, save); }
         public void SetAuthenticationToken(string value, bool save = false) { set("AuthenticationToken", value, save); }
-        public void SetAnnouncement(string value, bool save = false) { set("Announcement", value, save); bool.TryParse(value, out App._annoucement); }
+        public void SetAnnouncement(string value, bool save = false) { set("Announcement", value, save); bool.TryParse(value, out App._announcement); }
 
         public void RemoveCompanyName(bool save = false) { set("CompanyName", null, save); }
         public void RemoveUserName(bool save = false) { set("UserName", null, save); }
         public void RemoveAuthenticationToken(bool save = false) { set("AuthenticationToken", null, save); }
-        public void RemoveAnnouncement(bool save = false) { set("Announcement", null, save); App._annoucement = false; }
+        public void RemoveAnnouncement(bool save = false) { set("Announcement", null, save); App._announcement = false; }
         public void RemoveCompanyLogoUrl(bool save = false) { set("CompanyLogoUrl", null, save); }
 
         private string get(string key)

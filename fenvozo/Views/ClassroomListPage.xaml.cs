@@ -102,9 +102,9 @@ namespace fenvozo
         private async void StartClassButton_Clicked(object sender, EventArgs e)
         {
             var btn = (Button)sender;
-            string cId = btn.CommandParameter.ToString();
+            string courseId = btn.CommandParameter.ToString();
 
-            await Navigation.PushAsync(new ClassroomPage(cId, worknoteFilter));
+            await Navigation.PushAsync(new ClassroomPage(courseId, worknoteFilter));
         }
 
         private void btnFilter_Clicked(object sender, EventArgs e)

@@ -81,7 +81,7 @@ namespace fenvozo
 
             _launched = false;
 
-            if (ContentType.Contains("DrarodoriMediaPlayer"))
+            if (ContentType.Contains("MediaPlayer"))
             {
                 if (FormatType.Contains("RAW PDF")) { await AndroidPDFViewer(this.MediaPlayerItem.viewerUrl); }
                 else if (FormatType.Contains("RAW VIDEO")) { await AndroidVideoViewer(this.MediaPlayerItem); }
@@ -182,7 +182,7 @@ namespace fenvozo
 
             _launched = false;
 
-            if (ContentType.Contains("DrarodoriMediaPlayer"))
+            if (ContentType.Contains("MediaPlayer"))
             {
                 if (FormatType.Contains("RAW PDF")) { await iOSPDFViewer(this.MediaPlayerItem.viewerUrl); }
                 else if (FormatType.Contains("RAW VIDEO")) { await iOSVideoViewer(this.MediaPlayerItem); }

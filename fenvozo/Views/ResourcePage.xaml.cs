@@ -46,9 +46,7 @@ namespace fenvozo
 
             var contentItemClassroom = await App.ItemManager.GetContentClassroomItemTasksAsync(_CourseID, workNote[0].workNoteId);
 
-            var cIC = contentItemClassroom.contents.OrderBy(x => x.contentDisplayName).ToList();
-
-            listViewContent.ItemsSource = cIC;
+            listViewContent.ItemsSource = contentItemClassroom.contents.OrderBy(x => x.contentDisplayName).ToList();
 
             UpdateUiState(false);
         }
@@ -69,7 +67,7 @@ namespace fenvozo
 
             if(format.Contains("RAW ") || format.Trim() == "SCORM")
             {
-                format = "DrarodoriMediaPlayer|" + format; 
+                format = "MediaPlayer|" + format; 
             }
             else
             {
