@@ -1082,8 +1082,8 @@ namespace FENVOZO.UI
             m_frmParameter.Number = cycleDetail.CycleIndex;
             if (m_frmParameter.ShowDialog() == DialogResult.OK)
             {
-                CycleDetail cycleDetails = cycleGroup.Details.SingleOrDefault(T => T.CycleIndex == m_frmParameter.Number);
-                if(cycleDetails != null && cycleDetails != cycleDetail)
+                CycleDetail usedCycleDetail = cycleGroup.Details.SingleOrDefault(T => T.CycleIndex == m_frmParameter.Number);
+                if(usedCycleDetail != null && usedCycleDetail != cycleDetail)
                 {
                     MessageBox.Show("This number is already used.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     renumberCycle();
@@ -1239,8 +1239,8 @@ namespace FENVOZO.UI
             m_frmParameter.Number = programInfo.ProgramIndex;
             if (m_frmParameter.ShowDialog() == DialogResult.OK)
             {
-                ProgramInformation programs = dataInfo.ProgramInformations.SingleOrDefault(T => T.ProgramIndex == m_frmParameter.Number);
-                if (programs != null && programs != programInfo)
+                ProgramInformation usedProgramInfo = dataInfo.ProgramInformations.SingleOrDefault(T => T.ProgramIndex == m_frmParameter.Number);
+                if (usedProgramInfo != null && usedProgramInfo != programInfo)
                 {
                     MessageBox.Show("This number is already used.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     renumberProgram();
