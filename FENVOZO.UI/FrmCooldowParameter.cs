@@ -15,7 +15,7 @@ using FENVOZO.Business;
 namespace FENVOZO.UI
 {
 	/// <summary>
-	/// Description: Cooldown GUI, which contains the LN2 configuration of the test procedure
+	/// Description: Cooldown GUI, which contains the levels, temperature and timeout of a cooldown step
 	/// </summary>
     public partial class FrmCooldowParameter: KryptonForm
     {
@@ -215,7 +215,7 @@ namespace FENVOZO.UI
         }
         
         /// <summary>
-		/// Reset all LN2 configurations to default value
+		/// Reset all cooldown values to default value
 		/// </summary>
         public void reset()
         {
